@@ -7,7 +7,6 @@ using System.Windows.Forms;
 using System.Threading;
 using System.Diagnostics;
 using IELTS.Audio;
-using IELTS.Business;
 
 namespace IELTS.UI
 {

@@ -502,6 +502,7 @@ namespace IELTS.SkinControl
         protected override void OnKeyUp(KeyEventArgs e)
         { 
             base.OnKeyUp(e);
+            if (KeyUpHandler != null) KeyUpHandler(this, e);
         }
 
         /// <summary>

@@ -12,10 +12,10 @@ namespace IELTS.DataAccess.DAL
         protected DateTime GetDateTimeByTick(long tick)
         {
             // The value is seconds since 1970-01-01 UTC. 621355968000000000 is that instant in
-            // ticks. For example, 0 gives 1970-01-01 00:00. The result is left in UTC and is not
-            // turned back to local time.
+            // ticks. For example, 0 gives 1970-01-01 00:00 UTC. The result is turned back to
+            // local time, as GetTickByDateTime took it.
             long lTime = tick * 10000000 + 621355968000000000;
-            return new DateTime(lTime);
+            return new DateTime(lTime, DateTimeKind.Utc).ToLocalTime();
         }
 
         /// <summary>

@@ -17,8 +17,8 @@ namespace IELTS.UI.Books
         Bitmap _NormalTop;
         Bitmap _MaxTop;
         PictureBox picLogo = new PictureBox();
-        SkinLabel lbTitle = new SkinLabel();
-        SkinLabel lbDescription = new SkinLabel();
+        SkinLabelView lbTitle = new SkinLabelView();
+        SkinLabelView lbDescription = new SkinLabelView();
         /// <summary>
         /// Holds two pages of books side by side. Paging moves its Location.X between 0 and minus
         /// the form width.

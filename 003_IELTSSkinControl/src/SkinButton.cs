@@ -3,7 +3,7 @@ using System.ComponentModel;
 using System.Drawing;
 using System.Windows.Forms;
 
-namespace IELTS.Update
+namespace IELTS.SkinControl
 {
     /// <summary>
     /// Picture-based button: base.Image carries the current state image and ForeColor the text

@@ -1,0 +1,106 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using IELTS.DataAccess;
+using IELTS.DataAccess.BLL;
+using IELTS.DataAccess.Domain;
+using Xunit;
+
+namespace IELTS.Tests
+{
+    public class DataAccessTests
+    {
+        public DataAccessTests()
+        {
+            TestData.FreshExam();
+        }
+
+        private static ExaPaperInfo FinishTest(string book, string test, int rightCount)
+        {
+            ExaPaperInfo paper = Singleton<TestBLL>.Instance.StarTest(book, test);
+            int i = 0;
+            foreach (QuestionInfo q in paper.Questions.Where(p => p.Classify == "listening"))
+            {
+                string answer = i++ < rightCount ? TestData.RightAnswer(q.AnswerID) : "wrong answer";
+                paper.AddOrUpdate(q.ID, new UserAnswerInfo { Date = DateTime.Now, QuestionID = q.ID, AnswerID = q.AnswerID, Answer = answer, AchievementID = paper.ID });
+            }
+            Assert.True(Singleton<TestBLL>.Instance.EndTest(paper));
+            return paper;
+        }
+
+        [Fact]
+        public void StartTestInsertsAnUnfinishedRecordWithTheSampleQuestions()
+        {
+            ExaPaperInfo paper = Singleton<TestBLL>.Instance.StarTest("C9", "1");
+            Assert.True(paper.ID > 0);
+            Assert.Null(Singleton<TestBLL>.Instance.GetLatelyTest());
+            foreach (string classify in new[] { "listening", "reading", "writing", "speaking" })
+            {
+                Assert.Contains(paper.Questions, q => q.Classify == classify);
+            }
+        }
+
+        [Fact]
+        public void EndTestSavesAnswersAndReportMarksRightAndWrong()
+        {
+            ExaPaperInfo paper = FinishTest("C9", "1", 2);
+            List<UserAnswer> report = Singleton<TestBLL>.Instance.GetTestReport(paper.ID, "C9", "1");
+            Assert.Equal(paper.UserAnswerInfos.Count, report.Count);
+            Assert.Equal(2, report.Count(p => p.Right));
+            Assert.All(report.Where(p => !p.Right), p => Assert.Equal("wrong answer", p.Answer));
+            Assert.True(Singleton<TestBLL>.Instance.CompleteInfoByTest("C9", "1").Finish);
+        }
+
+        [Fact]
+        public void AnswerMatchesAnyAcceptedAlternativeIgnoringCaseAndSpaces()
+        {
+            ExaPaperInfo paper = Singleton<TestBLL>.Instance.StarTest("C9", "1");
+            QuestionInfo q = paper.Questions.First(p => p.Classify == "listening");
+            paper.AddOrUpdate(q.ID, new UserAnswerInfo { Date = DateTime.Now, QuestionID = q.ID, AnswerID = q.AnswerID, Answer = "  " + TestData.RightAnswer(q.AnswerID).ToLower() + " ", AchievementID = paper.ID });
+            Singleton<TestBLL>.Instance.EndTest(paper);
+            Assert.True(Singleton<TestBLL>.Instance.GetTestReport(paper.ID, "C9", "1").Single().Right);
+        }
+
+        [Fact]
+        public void BandScoresFollowTheTable()
+        {
+            TestBLL bll = Singleton<TestBLL>.Instance;
+            Assert.Equal(2f, bll.ComputeListenAndReadScore(2));
+            Assert.Equal(2.5f, bll.ComputeListenAndReadScore(3));
+            Assert.Equal(6f, bll.ComputeListenAndReadScore(23));
+            Assert.Equal(6.5f, bll.ComputeListenAndReadScore(27));
+            Assert.Equal(8.5f, bll.ComputeListenAndReadScore(38));
+            Assert.Equal(9f, bll.ComputeListenAndReadScore(39));
+        }
+
+        [Fact]
+        public void CompletePercentCountsFinishedTestsOfTheBook()
+        {
+            FinishTest("C9", "1", 0);
+            FinishTest("C9", "1", 0);
+            Singleton<TestBLL>.Instance.StarTest("C9", "2");
+            Assert.StartsWith("25", Singleton<TestBLL>.Instance.CompletePercent("C9"));
+            Assert.StartsWith("0", Singleton<TestBLL>.Instance.CompletePercent("C8"));
+        }
+
+        [Fact]
+        public void LatelyTestIsTheNewestFinishedOneWithItsLocalDate()
+        {
+            DateTime before = DateTime.Now.AddSeconds(-1);
+            FinishTest("C9", "1", 0);
+            AchievementInfo lately = Singleton<TestBLL>.Instance.GetLatelyTest();
+            Assert.Equal("C9", lately.Book);
+            Assert.InRange(lately.Date, before, DateTime.Now.AddSeconds(1));
+        }
+
+        [Fact]
+        public void DeleteTempTestRemovesOnlyUnfinishedTestsAndTheirAnswers()
+        {
+            ExaPaperInfo done = FinishTest("C9", "1", 1);
+            ExaPaperInfo open = Singleton<TestBLL>.Instance.StarTest("C9", "2");
+            Assert.True(Singleton<TestBLL>.Instance.DeleteTempTest());
+            Assert.Single(Singleton<TestBLL>.Instance.CompleteInfoByBook("C9"));
+            Assert.NotEmpty(Singleton<TestBLL>.Instance.GetTestReport(done.ID, "C9", "1"));
+        }
+    }
+}
