@@ -105,7 +105,8 @@ static class ApiServer
                 }
                 else if (file != "" && path == "/download/" + file && File.Exists(download))
                 {
-                    Reply(stream, "200 OK", File.ReadAllBytes(download));
+                    var data = File.ReadAllBytes(download);
+                    Reply(stream, "200 OK\r\nContent-Length: " + data.Length, data);
                 }
                 else
                 {
@@ -125,9 +126,12 @@ static class ApiServer
         stream.Write(bytes, 0, bytes.Length);
     }
 
+    // Answers end with the connection, without Content-Length (except downloads, for their progress):
+    // Helper.GetHttpPostResponse never closes its response, and Mono frees the connection of such an
+    // unclosed response only when the body ends at the close (2 connections a host, then requests time out).
     static void Reply(Stream stream, string status, byte[] data)
     {
-        Write(stream, "HTTP/1.1 " + status + "\r\nContent-Length: " + data.Length + "\r\nConnection: close\r\n\r\n");
+        Write(stream, "HTTP/1.1 " + status + "\r\nConnection: close\r\n\r\n");
         stream.Write(data, 0, data.Length);
     }
 }

@@ -40,9 +40,9 @@ namespace IELTS.UI.Common
             this.lbMessage.BackColor = System.Drawing.Color.Transparent;
             this.lbMessage.Font = new System.Drawing.Font("微软雅黑", 14F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(134)));
             this.lbMessage.ForeColor = System.Drawing.Color.FromArgb(63, 51, 39);
-            this.lbMessage.Location = new System.Drawing.Point(30, 25);
+            this.lbMessage.Location = new System.Drawing.Point(20, 25);
             this.lbMessage.Name = "lbMessage";
-            this.lbMessage.Size = new System.Drawing.Size(360, 110);
+            this.lbMessage.Size = new System.Drawing.Size(380, 110);
             this.lbMessage.TabIndex = 0;
             this.lbMessage.TextAlign = System.Drawing.ContentAlignment.MiddleCenter;
             // 
@@ -105,7 +105,7 @@ namespace IELTS.UI.Common
             this.Name = "FormDialog";
             this.ShowIcon = false;
             this.ShowInTaskbar = false;
-            this.StartPosition = System.Windows.Forms.FormStartPosition.CenterParent;
+            this.StartPosition = System.Windows.Forms.FormStartPosition.Manual;
             this.Text = "FormDialog";
             ((System.ComponentModel.ISupportInitialize)(this.btnOk)).EndInit();
             ((System.ComponentModel.ISupportInitialize)(this.btnCancel)).EndInit();

@@ -38,6 +38,16 @@ namespace IELTS.UI.Common
             this.btnOk.Left = (this.ClientSize.Width - this.btnOk.Width) / 2;
         }
 
+        /// <summary>
+        /// 居中于主窗体；ShowDialog() 没有指定 owner 时取最先打开的窗体
+        /// </summary>
+        protected override void OnLoad(EventArgs e)
+        {
+            base.OnLoad(e);
+            Form owner = this.Owner ?? Application.OpenForms[0];
+            this.Location = new Point(owner.Left + (owner.Width - this.Width) / 2, owner.Top + (owner.Height - this.Height) / 2);
+        }
+
         private void btnOk_Click(object sender, EventArgs e)
         {
             this.DialogResult = DialogResult.OK;

@@ -322,10 +322,10 @@ namespace IELTS.UI.Common
                             string rightAnswer = answer.RightAnswer;
                             // The image path is built from book, test and section. For example,
                             // book 5, test 2, section 1 gives \Question\5\T2\Writing\5-T2-T1.jpg
-                            // under the startup folder. Image.FromFile throws if that file is
+                            // under the startup folder. Reading the image throws if that file is
                             // missing.
                             string imagePath = Application.StartupPath + string.Format(@"\Question\{0}\T{1}\Writing\{0}-T{1}-T{2}.jpg", this.AchievementInfo.Book, this.AchievementInfo.Test, answer.Section);
-                            WriteReportControl control = new WriteReportControl(Image.FromFile(imagePath.Replace('\\', System.IO.Path.DirectorySeparatorChar)), txtAnswer, rightAnswer)
+                            WriteReportControl control = new WriteReportControl(Image.FromStream(new System.IO.MemoryStream(System.IO.File.ReadAllBytes(imagePath))), txtAnswer, rightAnswer)
                             {
                                 Name = "Task1",
                                 Font = new Font("微软雅黑", 14f, FontStyle.Regular, GraphicsUnit.Point, 0x86),
@@ -354,7 +354,7 @@ namespace IELTS.UI.Common
                             string txtAnswer = answer.Answer;
                             string rightAnswer = answer.RightAnswer;
                             string imagePath = Application.StartupPath + string.Format(@"\Question\{0}\T{1}\Writing\{0}-T{1}-T{2}.jpg", this.AchievementInfo.Book, this.AchievementInfo.Test, answer.Section);
-                            WriteReportControl control = new WriteReportControl(Image.FromFile(imagePath.Replace('\\', System.IO.Path.DirectorySeparatorChar)), txtAnswer, rightAnswer)
+                            WriteReportControl control = new WriteReportControl(Image.FromStream(new System.IO.MemoryStream(System.IO.File.ReadAllBytes(imagePath))), txtAnswer, rightAnswer)
                             {
                                 Name = "Task2",
                                 Font = new Font("微软雅黑", 14f, FontStyle.Regular, GraphicsUnit.Point, 0x86),
@@ -387,7 +387,7 @@ namespace IELTS.UI.Common
                             // For example, book 5, test 2, section 1 gives
                             // \Question\5\T2\Speaking\5-T2-S1.jpg.
                             string imagePath = Application.StartupPath + string.Format(@"\Question\{0}\T{1}\Speaking\{0}-T{1}-S{2}.jpg", this.AchievementInfo.Book, this.AchievementInfo.Test, answer.Section);
-                            ucSpeakingReport newReport = new ucSpeakingReport(Image.FromFile(imagePath.Replace('\\', System.IO.Path.DirectorySeparatorChar)), recordPath, rightAnswer)
+                            ucSpeakingReport newReport = new ucSpeakingReport(Image.FromStream(new System.IO.MemoryStream(System.IO.File.ReadAllBytes(imagePath))), recordPath, rightAnswer)
                             {
                                 Name = "Part1",
                                 Width = base.ParentForm.Width - 410,
@@ -419,7 +419,7 @@ namespace IELTS.UI.Common
                             string recordPath = Application.StartupPath + string.Format(@"\Record\{0}-{1}.aac", this.AchievementInfo.ID, "2");
                             string rightAnswer = answer.RightAnswer;
                             string imagePath = Application.StartupPath + string.Format(@"\Question\{0}\T{1}\Speaking\{0}-T{1}-S{2}.jpg", this.AchievementInfo.Book, this.AchievementInfo.Test, answer.Section);
-                            ucSpeakingReport newReport = new ucSpeakingReport(Image.FromFile(imagePath.Replace('\\', System.IO.Path.DirectorySeparatorChar)), recordPath, rightAnswer)
+                            ucSpeakingReport newReport = new ucSpeakingReport(Image.FromStream(new System.IO.MemoryStream(System.IO.File.ReadAllBytes(imagePath))), recordPath, rightAnswer)
                             {
                                 Name = "Part2",
                                 Font = new Font("微软雅黑", 14f, FontStyle.Regular, GraphicsUnit.Point, 0x86),
@@ -449,7 +449,7 @@ namespace IELTS.UI.Common
                             string recordPath = Application.StartupPath + string.Format(@"\Record\{0}-{1}.aac", this.AchievementInfo.ID, "3");
                             string rightAnswer = answer.RightAnswer;
                             string imagePath = Application.StartupPath + string.Format(@"\Question\{0}\T{1}\Speaking\{0}-T{1}-S{2}.jpg", this.AchievementInfo.Book, this.AchievementInfo.Test, answer.Section);
-                            ucSpeakingReport newReport = new ucSpeakingReport(Image.FromFile(imagePath.Replace('\\', System.IO.Path.DirectorySeparatorChar)), recordPath, rightAnswer)
+                            ucSpeakingReport newReport = new ucSpeakingReport(Image.FromStream(new System.IO.MemoryStream(System.IO.File.ReadAllBytes(imagePath))), recordPath, rightAnswer)
                             {
                                 Font = new Font("微软雅黑", 14f, FontStyle.Regular, GraphicsUnit.Point, 0x86),
                                 Name = "Part3",

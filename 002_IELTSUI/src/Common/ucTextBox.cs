@@ -56,14 +56,17 @@ namespace IELTS.UI.Common
         }
 
         /// <summary>
-        /// 输入框占题号右边的宽度；单行时按字高垂直居中，两行时占满整个高度
+        /// 输入框占题号右边的宽度；单行时按自身高度垂直居中，两行时占满整个高度
         /// </summary>
         private void SetLayout()
         {
-            int height = this.IsDouble ? this.Height : this.txtAnswer.Font.Height + 8;
             this.lbNo.Height = this.Height;
-            this.pnlBorder.Bounds = new Rectangle(this.lbNo.Width, (this.Height - height) / 2, this.Width - this.lbNo.Width, height);
-            this.txtAnswer.Bounds = new Rectangle(2, 2, this.pnlBorder.Width - 4, height - 4);
+            this.txtAnswer.Width = this.Width - this.lbNo.Width - 4;
+            if (this.IsDouble)
+            {
+                this.txtAnswer.Height = this.Height - 4;
+            }
+            this.pnlBorder.Bounds = new Rectangle(this.lbNo.Width, (this.Height - this.txtAnswer.Height - 4) / 2, this.Width - this.lbNo.Width, this.txtAnswer.Height + 4);
         }
 
         #region 销毁
@@ -113,7 +116,6 @@ namespace IELTS.UI.Common
             // 
             // txtAnswer
             // 
-            this.txtAnswer.AutoSize = false;
             this.txtAnswer.BackColor = System.Drawing.Color.White;
             this.txtAnswer.BorderStyle = System.Windows.Forms.BorderStyle.None;
             this.txtAnswer.Font = new System.Drawing.Font("微软雅黑", 12F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(134)));

@@ -48,17 +48,17 @@ namespace IELTS.UI.Home
                 // Clicking the banner opens the web page through explorer.exe.
                 System.Diagnostics.Process.Start("explorer.exe", "http://questionbank.example/ielts.html");
             });
-            // 历史成绩与意见反馈按钮，在题型练习下方，底边与开始模考对齐
+            // 历史成绩与意见反馈按钮，上下排在开始模考与题型练习之间，底边与开始模考对齐
             IELTS.SkinControl.SkinButton btnHistory = new IELTS.SkinControl.SkinButton();
             btnHistory.NormalImage = Resource.History_Normal;
             btnHistory.HightImage = Resource.History_Highlight;
-            btnHistory.Location = new Point(539, 472);
+            btnHistory.Location = new Point(351, 416);
             btnHistory.Size = btnHistory.NormalImage.Size;
             btnHistory.Click += new EventHandler((object sender, EventArgs e) => { ParentForm.GoTo(new Reports.ucHistoryList()); });
             pnlLayout.Controls.Add(btnHistory);
             PictureBox picFeedback = new PictureBox();
             picFeedback.Image = Resource.FeedImage;
-            picFeedback.Location = new Point(695, 472);
+            picFeedback.Location = new Point(351, 472);
             picFeedback.SizeMode = PictureBoxSizeMode.AutoSize;
             picFeedback.Cursor = Cursors.Hand;
             picFeedback.Click += new EventHandler((object sender, EventArgs e) => { ParentForm.GoTo(new Feedback.ucFeedback()); });

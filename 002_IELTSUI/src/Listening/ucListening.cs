@@ -111,7 +111,7 @@ namespace IELTS.UI.Listening
             string path = Application.StartupPath +
                                  string.Format("\\Question\\{0}\\T{1}\\Listening\\S{2}\\{0}-T{1}-S{2}-P{3}.jpg",
                                      AchievementInfo.Book, AchievementInfo.Test, Section, Paragraph);
-            Image img = Image.FromFile(path.Replace('\\', System.IO.Path.DirectorySeparatorChar));
+            Image img = Image.FromStream(new System.IO.MemoryStream(System.IO.File.ReadAllBytes(path)));
             pb.Image = img;
             pb.SizeMode = PictureBoxSizeMode.Zoom;
             pb.Width = Width - 610;

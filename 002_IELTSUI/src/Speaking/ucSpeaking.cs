@@ -50,9 +50,9 @@ namespace IELTS.UI.Speaking
 
             PictureBox pic = new PictureBox();
             // Example: book 5, test 2, section 3 gives Question\5\T2\Speaking\5-T2-S3.jpg under
-            // the startup folder. A missing file makes Image.FromFile throw.
+            // the startup folder. A missing file makes reading the image throw.
             string strPath = Application.StartupPath + string.Format(@"\Question\{0}\T{1}\Speaking\{0}-T{1}-S{2}.jpg", AchievementInfo.Book, AchievementInfo.Test, Section);
-            Image img = Image.FromFile(strPath.Replace('\\', System.IO.Path.DirectorySeparatorChar));
+            Image img = Image.FromStream(new MemoryStream(File.ReadAllBytes(strPath)));
             pic.Image = img;
             pic.SizeMode = PictureBoxSizeMode.Zoom;
             pic.Width = pnlLeft.Width - 20;

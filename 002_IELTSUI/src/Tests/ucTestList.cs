@@ -166,8 +166,7 @@ namespace IELTS.UI.Tests
             // 
             // ucTestList
             // 
-            this.AutoScaleDimensions = new System.Drawing.SizeF(6F, 12F);
-            this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
+            this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.None;
             this.Name = "ucTestList";
             this.Size = new System.Drawing.Size(1280, 680);
             this.ResumeLayout(false);
