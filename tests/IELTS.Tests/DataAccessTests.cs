@@ -15,19 +15,6 @@ namespace IELTS.Tests
             TestData.FreshExam();
         }
 
-        private static ExaPaperInfo FinishTest(string book, string test, int rightCount)
-        {
-            ExaPaperInfo paper = Singleton<TestBLL>.Instance.StarTest(book, test);
-            int i = 0;
-            foreach (QuestionInfo q in paper.Questions.Where(p => p.Classify == "listening"))
-            {
-                string answer = i++ < rightCount ? TestData.RightAnswer(q.AnswerID) : "wrong answer";
-                paper.AddOrUpdate(q.ID, new UserAnswerInfo { Date = DateTime.Now, QuestionID = q.ID, AnswerID = q.AnswerID, Answer = answer, AchievementID = paper.ID });
-            }
-            Assert.True(Singleton<TestBLL>.Instance.EndTest(paper));
-            return paper;
-        }
-
         [Fact]
         public void StartTestInsertsAnUnfinishedRecordWithTheSampleQuestions()
         {
@@ -43,7 +30,7 @@ namespace IELTS.Tests
         [Fact]
         public void EndTestSavesAnswersAndReportMarksRightAndWrong()
         {
-            ExaPaperInfo paper = FinishTest("C9", "1", 2);
+            ExaPaperInfo paper = TestData.FinishTest("C9", "1", 2);
             List<UserAnswer> report = Singleton<TestBLL>.Instance.GetTestReport(paper.ID, "C9", "1");
             Assert.Equal(paper.UserAnswerInfos.Count, report.Count);
             Assert.Equal(2, report.Count(p => p.Right));
@@ -76,8 +63,8 @@ namespace IELTS.Tests
         [Fact]
         public void CompletePercentCountsFinishedTestsOfTheBook()
         {
-            FinishTest("C9", "1", 0);
-            FinishTest("C9", "1", 0);
+            TestData.FinishTest("C9", "1", 0);
+            TestData.FinishTest("C9", "1", 0);
             Singleton<TestBLL>.Instance.StarTest("C9", "2");
             Assert.StartsWith("25", Singleton<TestBLL>.Instance.CompletePercent("C9"));
             Assert.StartsWith("0", Singleton<TestBLL>.Instance.CompletePercent("C8"));
@@ -87,7 +74,7 @@ namespace IELTS.Tests
         public void LatelyTestIsTheNewestFinishedOneWithItsLocalDate()
         {
             DateTime before = DateTime.Now.AddSeconds(-1);
-            FinishTest("C9", "1", 0);
+            TestData.FinishTest("C9", "1", 0);
             AchievementInfo lately = Singleton<TestBLL>.Instance.GetLatelyTest();
             Assert.Equal("C9", lately.Book);
             Assert.InRange(lately.Date, before, DateTime.Now.AddSeconds(1));
@@ -96,7 +83,7 @@ namespace IELTS.Tests
         [Fact]
         public void DeleteTempTestRemovesOnlyUnfinishedTestsAndTheirAnswers()
         {
-            ExaPaperInfo done = FinishTest("C9", "1", 1);
+            ExaPaperInfo done = TestData.FinishTest("C9", "1", 1);
             ExaPaperInfo open = Singleton<TestBLL>.Instance.StarTest("C9", "2");
             Assert.True(Singleton<TestBLL>.Instance.DeleteTempTest());
             Assert.Single(Singleton<TestBLL>.Instance.CompleteInfoByBook("C9"));

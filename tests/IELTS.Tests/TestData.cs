@@ -1,5 +1,10 @@
 using System;
 using System.IO;
+using System.Linq;
+using IELTS.DataAccess;
+using IELTS.DataAccess.BLL;
+using IELTS.DataAccess.Domain;
+using Xunit;
 using System.Windows.Forms;
 using IELTS.DataAccess.DAL;
 
@@ -13,6 +18,19 @@ namespace IELTS.Tests
         public static void FreshExam()
         {
             File.Copy(Path.Combine(Application.StartupPath, "Exam.template.db"), Path.Combine(Application.StartupPath, "Exam.db"), true);
+        }
+
+        public static ExaPaperInfo FinishTest(string book, string test, int rightCount)
+        {
+            ExaPaperInfo paper = Singleton<TestBLL>.Instance.StarTest(book, test);
+            int i = 0;
+            foreach (QuestionInfo q in paper.Questions.Where(p => p.Classify == "listening"))
+            {
+                string answer = i++ < rightCount ? RightAnswer(q.AnswerID) : "wrong answer";
+                paper.AddOrUpdate(q.ID, new UserAnswerInfo { Date = DateTime.Now, QuestionID = q.ID, AnswerID = q.AnswerID, Answer = answer, AchievementID = paper.ID });
+            }
+            Assert.True(Singleton<TestBLL>.Instance.EndTest(paper));
+            return paper;
         }
 
         public static string RightAnswer(int answerID)
