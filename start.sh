@@ -28,5 +28,5 @@ if [ -z "${DISPLAY:-}" ]; then
 fi
 until (exec 3<>/dev/tcp/127.0.0.1/$STUB_API_PORT) 2>/dev/null; do kill -0 "${pids[0]}"; sleep 0.1; done
 export http_proxy=http://127.0.0.1:$STUB_API_PORT HTTP_PROXY=http://127.0.0.1:$STUB_API_PORT no_proxy=localhost,127.0.0.1 NO_PROXY=localhost,127.0.0.1
-export PATH="$PWD/stubs:$PATH" MONO_IOMAP=all
+export PATH="$PWD/stubs:$PATH" MONO_IOMAP=all FONTCONFIG_FILE="$PWD/fonts.conf"
 mono bin/IELTS.exe "$@"

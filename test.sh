@@ -7,7 +7,9 @@ dotnet build IELTS.slnx -nologo -v q
 cd tests/IELTS.Tests/bin
 out=$(mktemp)
 set +e
-FONTCONFIG_FILE="$PWD/../../../fonts.conf" TZ=Asia/Shanghai MONO_IOMAP=all xvfb-run -a -s "-screen 0 1400x900x24" mono xunit.console.exe IELTS.Tests.dll -parallel none -noshadow 2>&1 | tee "$out"
+# A window manager keeps the window states (maximize) as on a desktop.
+FONTCONFIG_FILE="$PWD/../../../fonts.conf" TZ=Asia/Shanghai MONO_IOMAP=all xvfb-run -a -s "-screen 0 1400x900x24" \
+    sh -c 'metacity >/dev/null 2>&1 & sleep 1; mono xunit.console.exe IELTS.Tests.dll -parallel none -noshadow' 2>&1 | tee "$out"
 rc=${PIPESTATUS[0]}
 set -e
 # The plain closing line: N passed, N failed.

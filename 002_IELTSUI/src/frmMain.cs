@@ -68,7 +68,7 @@ namespace IELTS.UI
                     System.Windows.Forms.DialogResult result = dlg.ShowDialog();
                     if (result == System.Windows.Forms.DialogResult.OK)
                     {
-                        Process.Start(string.Format("{0}\\NorsatorUpgrade.exe", System.Windows.Forms.Application.StartupPath), "1  " + url);
+                        Process.Start(System.IO.Path.Combine(System.Windows.Forms.Application.StartupPath, "NorsatorUpgrade.exe"), "1  " + url);
                     }
                 }
             }; worker.RunWorkerAsync();

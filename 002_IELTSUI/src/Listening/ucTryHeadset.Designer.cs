@@ -99,6 +99,7 @@ namespace IELTS.UI.Listening
             this.btnContinue.BackColor = System.Drawing.Color.Empty;
             this.btnContinue.DisableImage = Resource.BtnDisable;
             this.btnContinue.DownImage = Resource.BtnHig;
+            this.btnContinue.Enabled = false;
             this.btnContinue.Font = new System.Drawing.Font("微软雅黑", 14F);
             this.btnContinue.ForeColor = System.Drawing.Color.FromArgb(((int)(((byte)(63)))), ((int)(((byte)(51)))), ((int)(((byte)(39)))));
             this.btnContinue.HighColor = System.Drawing.Color.FromArgb(((int)(((byte)(251)))), ((int)(((byte)(245)))), ((int)(((byte)(222)))));

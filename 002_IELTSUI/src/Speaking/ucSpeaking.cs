@@ -52,7 +52,7 @@ namespace IELTS.UI.Speaking
             // Example: book 5, test 2, section 3 gives Question\5\T2\Speaking\5-T2-S3.jpg under
             // the startup folder. A missing file makes reading the image throw.
             string strPath = Application.StartupPath + string.Format(@"\Question\{0}\T{1}\Speaking\{0}-T{1}-S{2}.jpg", AchievementInfo.Book, AchievementInfo.Test, Section);
-            Image img = Image.FromStream(new MemoryStream(File.ReadAllBytes(strPath)));
+            Image img = new Bitmap(Image.FromStream(new MemoryStream(File.ReadAllBytes(strPath))));
             pic.Image = img;
             pic.SizeMode = PictureBoxSizeMode.Zoom;
             pic.Width = pnlLeft.Width - 20;
@@ -173,8 +173,8 @@ namespace IELTS.UI.Speaking
         {
             if (e.KeyCode == Keys.Enter)
             {
-                // Enter advances only when Next has focus.
-                if (btnNext.Focused)
+                // Enter advances only when Next has focus and is enabled (not while recording).
+                if (btnNext.Focused && btnNext.Enabled)
                 {
                     this.btnNext_Click(this.btnNext, null);
                 }

@@ -1,0 +1,39 @@
+using System.Linq;
+using System.Windows.Forms;
+using IELTS.SkinControl;
+using IELTS.UI;
+using Xunit;
+
+namespace IELTS.Tests
+{
+    public class WindowTests
+    {
+        private static SkinButton SystemButton(frmMain form, string tip)
+        {
+            return form.Controls.OfType<SkinButton>().First(p => "SYSTEM".Equals(p.Tag) && p.Tip == tip);
+        }
+
+        [Fact]
+        public void MaximizeSwapsToRestoreAndTheScreenFollowsTheSize()
+        {
+            frmMain form = Ui.Start();
+            try
+            {
+                SkinButton max = SystemButton(form, "最大化");
+                Ui.Click(max);
+                Assert.True(Ui.WaitFor(() => form.WindowState == FormWindowState.Maximized && form.Width > 1280));
+                Ui.Pump(300);
+                Assert.Equal("向下还原", max.Tip);
+                Assert.Equal(form.Width, Ui.Current(form).Width);
+                Ui.Click(max);
+                Assert.True(Ui.WaitFor(() => form.WindowState == FormWindowState.Normal && form.Width == 1280));
+                Assert.Equal("最大化", max.Tip);
+                Assert.Equal(1280, Ui.Current(form).Width);
+            }
+            finally
+            {
+                Ui.Close(form);
+            }
+        }
+    }
+}
