@@ -14,7 +14,7 @@ namespace IELTS.Tests
         }
 
         [Fact]
-        public void MaximizeSwapsToRestoreAndTheScreenFollowsTheSize()
+        public void MaximizeSwapsToRestoreAndBackAndMinimizeHides()
         {
             frmMain form = Ui.Start();
             try
@@ -29,6 +29,8 @@ namespace IELTS.Tests
                 Assert.True(Ui.WaitFor(() => form.WindowState == FormWindowState.Normal && form.Width == 1280));
                 Assert.Equal("最大化", max.Tip);
                 Assert.Equal(1280, Ui.Current(form).Width);
+                Ui.Click(SystemButton(form, "最小化"));
+                Assert.True(Ui.WaitFor(() => form.WindowState == FormWindowState.Minimized));
             }
             finally
             {
