@@ -74,17 +74,14 @@ namespace IELTS.Tests
         }
 
         /// <summary>
-        /// The colour the screen shows in the middle of a control.
+        /// The colour the control draws in its middle.
         /// </summary>
         private static Color OnScreen(Control control)
         {
-            using (Bitmap shot = new Bitmap(1, 1))
+            using (Bitmap shot = new Bitmap(control.Width, control.Height))
             {
-                using (Graphics g = Graphics.FromImage(shot))
-                {
-                    g.CopyFromScreen(control.PointToScreen(new Point(control.Width / 2, control.Height / 2)), Point.Empty, new Size(1, 1));
-                }
-                return shot.GetPixel(0, 0);
+                control.DrawToBitmap(shot, new Rectangle(0, 0, control.Width, control.Height));
+                return shot.GetPixel(control.Width / 2, control.Height / 2);
             }
         }
 

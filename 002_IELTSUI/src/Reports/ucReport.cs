@@ -59,7 +59,7 @@ namespace IELTS.UI.Reports
             Font fontContent = new Font("微软雅黑", 13, FontStyle.Regular, GraphicsUnit.Point, ((byte)(134)));
             Image imgRight = Resource.IsCheck;
             Image imgWrong = Resource.NoCheck;
-            using (StringFormat sf = new StringFormat(StringFormatFlags.NoWrap))
+            using (StringFormat sf = new StringFormat())
             using (Graphics g = Graphics.FromImage(image))
             using (Brush backBrush = new SolidBrush(ColorTranslator.FromHtml("#e5e3de")))
             using (Brush foreBrush = new SolidBrush(Color.FromArgb(87, 76, 54)))
