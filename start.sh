@@ -11,7 +11,8 @@
 #                      installer stand-in)
 #   STUB_LOG_DIR       where the stand-ins keep what they were sent: api.log, explorer.log, setup.log
 #                      (default bin/stubs/log)
-#   DISPLAY            X display to use; when unset an Xvfb (1400x900) is started and its name printed
+#   DISPLAY            X display to use; when unset an Xvfb (1400x900) with a window manager (metacity:
+#                      Mono needs one to maximize and minimize) is started and its name printed
 set -euo pipefail
 cd "$(dirname "$0")"
 [ -f bin/IELTS.exe ] || dotnet build IELTS.slnx -nologo -v q
@@ -25,6 +26,7 @@ if [ -z "${DISPLAY:-}" ]; then
     Xvfb :$n -screen 0 1400x900x24 -nolisten tcp & pids+=($!)
     export DISPLAY=:$n; echo "DISPLAY=:$n"
     while [ ! -e /tmp/.X11-unix/X$n ]; do kill -0 $!; sleep 0.1; done
+    metacity >/dev/null 2>&1 & pids+=($!)
 fi
 until (exec 3<>/dev/tcp/127.0.0.1/$STUB_API_PORT) 2>/dev/null; do kill -0 "${pids[0]}"; sleep 0.1; done
 export http_proxy=http://127.0.0.1:$STUB_API_PORT HTTP_PROXY=http://127.0.0.1:$STUB_API_PORT no_proxy=localhost,127.0.0.1 NO_PROXY=localhost,127.0.0.1

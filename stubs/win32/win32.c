@@ -125,6 +125,8 @@ static void show_nothing(HANDLE hwnd)
     int (*XSync)(void *, int) = sym("libX11.so.6", "XSync");
     int (*XCloseDisplay)(void *) = sym("libX11.so.6", "XCloseDisplay");
     void (*XShapeCombineRectangles)(void *, unsigned long, int, int, int, void *, int, int, int) = sym("libXext.so.6", "XShapeCombineRectangles");
+    unsigned long (*XInternAtom)(void *, const char *, int) = sym("libX11.so.6", "XInternAtom");
+    int (*XChangeProperty)(void *, unsigned long, unsigned long, unsigned long, int, int, const void *, int) = sym("libX11.so.6", "XChangeProperty");
     void *dpy = XOpenDisplay && XShapeCombineRectangles ? XOpenDisplay(NULL) : NULL;
     if (!dpy) return;
     /* A handle that is no X window only fails these calls. */
@@ -137,6 +139,10 @@ static void show_nothing(HANDLE hwnd)
         if (parent == root)
         {
             XShapeCombineRectangles(dpy, w, 0 /* ShapeBounding */, 0, 0, NULL, 0, 0 /* ShapeSet */, 0);
+            /* A compositing window manager (metacity) takes an empty shape for no shape and
+             * would paint the whole window; opacity 0 makes it paint nothing there too. */
+            long opacity = 0;
+            XChangeProperty(dpy, w, XInternAtom(dpy, "_NET_WM_WINDOW_OPACITY", 0), 6 /* XA_CARDINAL */, 32, 0 /* PropModeReplace */, &opacity, 1);
             break;
         }
         w = parent;
