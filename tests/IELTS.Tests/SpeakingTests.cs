@@ -209,8 +209,8 @@ namespace IELTS.Tests
                 }
                 Assert.Equal("考试结束！", message);
                 Assert.IsType<IELTS.UI.Reports.ucTranscripts>(Ui.Current(form));
-                Assert.Equal(1L, SQLiteHelper.ExecuteScalar(SQLiteHelper.ExamConnection, "select finish from ielts_achievement where id=" + paper.ID, null));
-                Assert.Equal((long)paper.Questions.Count, SQLiteHelper.ExecuteScalar(SQLiteHelper.ExamConnection, "select count(distinct question_id) from ielts_user_answer where achievement_id=" + paper.ID, null));
+                Assert.Equal(1L, SQLiteHelper.ExecuteScalar(SQLiteHelper.ExamConnection, "select finish from ielts_achievement where id=@id", new System.Data.SQLite.SQLiteParameter("@id", paper.ID)));
+                Assert.Equal((long)paper.Questions.Count, SQLiteHelper.ExecuteScalar(SQLiteHelper.ExamConnection, "select count(distinct question_id) from ielts_user_answer where achievement_id=@id", new System.Data.SQLite.SQLiteParameter("@id", paper.ID)));
                 Assert.Equal(paper.ID + "-3.aac", SQLiteHelper.ExecuteScalar(SQLiteHelper.ExamConnection, "select answer from ielts_user_answer where answer like '%-3.aac'", null));
             }
             finally

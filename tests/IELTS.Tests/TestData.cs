@@ -35,7 +35,7 @@ namespace IELTS.Tests
 
         public static string RightAnswer(int answerID)
         {
-            return Convert.ToString(SQLiteHelper.ExecuteScalar(SQLiteHelper.NorsatorConnection, "select answer from ielts_answer where id=" + answerID, null)).Split('|')[0];
+            return Convert.ToString(SQLiteHelper.ExecuteScalar(SQLiteHelper.NorsatorConnection, "select answer from ielts_answer where id=@id", new System.Data.SQLite.SQLiteParameter("@id", answerID))).Split('|')[0];
         }
     }
 }
