@@ -32,19 +32,6 @@ namespace IELTS.Tests
             return paper;
         }
 
-        private static Size ImageSize(string path)
-        {
-            using (Image image = Image.FromStream(new MemoryStream(File.ReadAllBytes(Application.StartupPath + path))))
-            {
-                return image.Size;
-            }
-        }
-
-        private static T Property<T>(object owner, string name)
-        {
-            return (T)owner.GetType().GetProperty(name, System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).GetValue(owner, null);
-        }
-
         private static void Type(Control box, string text)
         {
             Ui.Find<TextBox>(box, "txt" + (box is ucTextBox ? "Answer" : "")).Text = text;
@@ -82,7 +69,7 @@ namespace IELTS.Tests
                 {
                     ucReading reading = Assert.IsType<ucReading>(Ui.Current(form));
                     PictureBox picture = Ui.Find<Panel>(reading, "pnlLeft").Controls.OfType<PictureBox>().Single();
-                    Assert.Equal(ImageSize(string.Format("\\Question\\C9\\T1\\Reading\\S{0}\\C9-T1-S{0}-P{1}.jpg", passage[0], passage[1])), picture.Image.Size);
+                    Assert.Equal(TestData.ImageSize(string.Format("\\Question\\C9\\T1\\Reading\\S{0}\\C9-T1-S{0}-P{1}.jpg", passage[0], passage[1])), picture.Image.Size);
                     List<ucTextBox> boxes = Ui.Find<Panel>(reading, "pnlAnswers").Controls.OfType<ucTextBox>().ToList();
                     Assert.Equal(questions.Where(p => p.Section == passage[0] && p.Paragraph == passage[1]).Select(p => Convert.ToInt32(p.Question)), boxes.Select(p => p.AnswerNo));
                     boxes.ForEach(p => Type(p, "answer " + p.AnswerNo));
@@ -139,7 +126,7 @@ namespace IELTS.Tests
                     ucWriting writing = Assert.IsType<ucWriting>(Ui.Current(form));
                     Assert.Equal("TASK " + task, Ui.Find<Label>(writing, "lbSection").Text);
                     PictureBox picture = Ui.Find<Panel>(writing, "pnlLeft").Controls.OfType<PictureBox>().Single();
-                    Assert.Equal(ImageSize("\\Question\\C9\\T1\\Writing\\C9-T1-T" + task + ".jpg"), picture.Image.Size);
+                    Assert.Equal(TestData.ImageSize("\\Question\\C9\\T1\\Writing\\C9-T1-T" + task + ".jpg"), picture.Image.Size);
                     Type(Ui.Find<ucTextView>(writing, "txtAnswer"), "Essay of  task\r\n" + task);
                     Assert.Equal("Words: 4", Ui.Find<Label>(writing, "lbWords").Text);
                     string message = Ui.Answer("继续", () => Ui.Click(Ui.Find<Control>(writing, "btnNext")));
@@ -200,11 +187,11 @@ namespace IELTS.Tests
                 MenuItem reading = Ui.Find<MenuItem>(form, "btnReading");
                 Assert.Equal("Reading：" + Singleton<TestBLL>.Instance.ComputeListenAndReadScore(1) + "(1/13)", reading.Text);
                 Ui.Click(reading);
-                List<UserAnswer> rows = Property<List<UserAnswer>>(Ui.Find<ucReport>(form, "reading"), "Answers");
+                List<UserAnswer> rows = Ui.Property<List<UserAnswer>>(Ui.Find<ucReport>(form, "reading"), "Answers");
                 Assert.Equal(new[] { right }.Concat(Enumerable.Repeat("", 12)), rows.Select(p => p.Answer));
                 Ui.Raise(Ui.Find<MenuItem>(form, "btnWriting"), "OnMouseEnter", EventArgs.Empty);
                 Ui.Click(Ui.Find<MenuItem>(form, "btnTask1"));
-                Assert.Equal("My essay", Property<string>(Ui.Find<WriteReportControl>(form, "Task1"), "Answer"));
+                Assert.Equal("My essay", Ui.Property<string>(Ui.Find<WriteReportControl>(form, "Task1"), "Answer"));
             }
             finally
             {

@@ -66,22 +66,9 @@ namespace IELTS.Tests
             return stream.ToArray();
         }
 
-        private static T Property<T>(object owner, string name)
-        {
-            return (T)owner.GetType().GetProperty(name, BindingFlags.Instance | BindingFlags.NonPublic).GetValue(owner, null);
-        }
-
         private static string RightAnswer(ExaPaperInfo paper, string classify, string section)
         {
             return TestData.RightAnswer(paper.Questions.Single(p => p.Classify == classify && p.Section == section).AnswerID);
-        }
-
-        private static Size ImageSize(string path)
-        {
-            using (Image image = Image.FromStream(new MemoryStream(File.ReadAllBytes(Application.StartupPath + path))))
-            {
-                return image.Size;
-            }
         }
 
         /// <summary>
@@ -137,7 +124,7 @@ namespace IELTS.Tests
                     Ui.Click(Ui.Find<MenuItem>(form, classify == "reading" ? "btnReading" : "btnListening"));
                     ucReport report = Assert.IsType<ucReport>(Shown(form));
                     List<QuestionInfo> questions = paper.Questions.FindAll(p => p.Classify == classify).OrderBy(p => Convert.ToInt32(p.Question)).ToList();
-                    List<UserAnswer> rows = Property<List<UserAnswer>>(report, "Answers");
+                    List<UserAnswer> rows = Ui.Property<List<UserAnswer>>(report, "Answers");
                     Assert.Equal(questions.Select(p => p.Question), rows.Select(p => p.Question));
                     Assert.Equal(questions.Select(p => paper.UserAnswerInfos[p.ID].Answer), rows.Select(p => p.Answer));
                     Assert.Equal(questions.Select(p => TestData.RightAnswer(p.AnswerID)), rows.Select(p => p.RightAnswer.Split('|')[0]));
@@ -164,9 +151,9 @@ namespace IELTS.Tests
                 foreach (string task in new[] { "1", "2" })
                 {
                     WriteReportControl report = Assert.IsType<WriteReportControl>(Choose(form, "btnWriting", "btnTask" + task));
-                    Assert.Equal(ImageSize("\\Question\\C9\\T1\\Writing\\C9-T1-T" + task + ".jpg"), Property<Image>(report, "QuestionImage").Size);
-                    Assert.Equal("Essay of task " + task, Property<string>(report, "Answer"));
-                    Assert.Equal(RightAnswer(paper, "writing", task), Property<string>(report, "RightAnswer"));
+                    Assert.Equal(TestData.ImageSize("\\Question\\C9\\T1\\Writing\\C9-T1-T" + task + ".jpg"), Ui.Property<Image>(report, "QuestionImage").Size);
+                    Assert.Equal("Essay of task " + task, Ui.Property<string>(report, "Answer"));
+                    Assert.Equal(RightAnswer(paper, "writing", task), Ui.Property<string>(report, "RightAnswer"));
                 }
             }
             finally
@@ -185,8 +172,8 @@ namespace IELTS.Tests
                 foreach (string part in new[] { "1", "2", "3" })
                 {
                     ucSpeakingReport report = Assert.IsType<ucSpeakingReport>(Choose(form, "btnSpeaking", "btnPart" + part));
-                    Assert.Equal(ImageSize("\\Question\\C9\\T1\\Speaking\\C9-T1-S" + part + ".jpg"), Property<Image>(report, "QuestionImg").Size);
-                    Assert.Equal(RightAnswer(paper, "speaking", part), Property<string>(report, "AnswerKeys"));
+                    Assert.Equal(TestData.ImageSize("\\Question\\C9\\T1\\Speaking\\C9-T1-S" + part + ".jpg"), Ui.Property<Image>(report, "QuestionImg").Size);
+                    Assert.Equal(RightAnswer(paper, "speaking", part), Ui.Property<string>(report, "AnswerKeys"));
                     Label time = Ui.Find<Label>(report, "lbTimes");
                     Assert.Equal("00:02", time.Text);
                     Ui.Click(Ui.Find<PictureBox>(report, "btnPlay"));

@@ -33,6 +33,14 @@ namespace IELTS.Tests
             return paper;
         }
 
+        public static System.Drawing.Size ImageSize(string path)
+        {
+            using (System.Drawing.Image image = System.Drawing.Image.FromStream(new MemoryStream(File.ReadAllBytes(Application.StartupPath + path))))
+            {
+                return image.Size;
+            }
+        }
+
         public static string RightAnswer(int answerID)
         {
             return Convert.ToString(SQLiteHelper.ExecuteScalar(SQLiteHelper.NorsatorConnection, "select answer from ielts_answer where id=@id", new System.Data.SQLite.SQLiteParameter("@id", answerID))).Split('|')[0];

@@ -69,6 +69,11 @@ namespace IELTS.Tests
             return (T)owner.GetType().GetField(name, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public).GetValue(owner);
         }
 
+        public static T Property<T>(object owner, string name)
+        {
+            return (T)owner.GetType().GetProperty(name, BindingFlags.Instance | BindingFlags.NonPublic).GetValue(owner, null);
+        }
+
         /// <summary>
         /// A left click: down, click, up, as the window system sends them.
         /// </summary>
