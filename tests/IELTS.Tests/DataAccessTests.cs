@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.Linq;
 using IELTS.DataAccess;
 using IELTS.DataAccess.BLL;
+using IELTS.DataAccess.DAL;
 using IELTS.DataAccess.Domain;
 using Xunit;
 
@@ -46,6 +47,29 @@ namespace IELTS.Tests
             paper.AddOrUpdate(q.ID, new UserAnswerInfo { Date = DateTime.Now, QuestionID = q.ID, AnswerID = q.AnswerID, Answer = "  " + TestData.RightAnswer(q.AnswerID).ToLower() + " ", AchievementID = paper.ID });
             Singleton<TestBLL>.Instance.EndTest(paper);
             Assert.True(Singleton<TestBLL>.Instance.GetTestReport(paper.ID, "C9", "1").Single().Right);
+        }
+
+        [Fact]
+        public void QuestionWithoutAnswerRowLoadsWithAnswerIdZero()
+        {
+            SQLiteHelper.ExecuteNonQuery(SQLiteHelper.NorsatorConnection, "insert into ielts_question(book,test,classify) values('C0','1','writing')", null);
+            try
+            {
+                Assert.Equal(0, Singleton<QuestionBLL>.Instance.GetQuestion("C0", "1", "writing").Single().AnswerID);
+            }
+            finally
+            {
+                SQLiteHelper.ExecuteNonQuery(SQLiteHelper.NorsatorConnection, "delete from ielts_question where book='C0'", null);
+            }
+        }
+
+        [Fact]
+        public void UserAnswerAndRecordWriteTheirValuesAsJsonStrings()
+        {
+            Assert.Equal("{\"book\":\"C9\",\"test\":\"1\",\"classify\":\"\",\"section\":\"\",\"paragraph\":\"\",\"answer\":\"a\\u005cb\",\"userAnswer\":\"say \\u0022hi\\u0022\"}",
+                new UserAnswer { Book = "C9", Test = "1", RightAnswer = "a\\b", Answer = "say \"hi\"" }.ToString());
+            Assert.Equal("{\"Book\":\"C9\",\"Test\":\"1\",\"Classify\":\"reading\",\"Section\":\"2\",\"Question\":\"14\",\"Paragraph\":\"3\",\"Answer\":\"TRUE\",\"UserAnswer\":\"a\\u000ab\"}",
+                new IELTS.DataAccess.Domain.Record { Book = "C9", Test = "1", Classify = "reading", Section = "2", Question = "14", Paragraph = "3", Answer = "TRUE", UserAnswer = "a\nb" }.ToString());
         }
 
         [Fact]

@@ -41,7 +41,7 @@ namespace IELTS.DataAccess.DAL
                     info.Question = dr["question"] == DBNull.Value ? "" : dr["question"].ToString().Trim();
                     info.Section = dr["section"] == DBNull.Value ? "" : dr["section"].ToString().Trim();
                     info.Test = dr["test"] == DBNull.Value ? "" : dr["test"].ToString().Trim();
-                    info.AnswerID = Convert.ToInt32(dr["AnswerID"]);
+                    info.AnswerID = dr["AnswerID"] == DBNull.Value ? 0 : Convert.ToInt32(dr["AnswerID"]);
                     info.Finish = false;
                     list.Add(info);
                 }

@@ -143,8 +143,8 @@ namespace IELTS.DataAccess.DAL
             }
             catch
             {
-                // The connection is closed only on failure. The exception is rethrown, unlike the
-                // other helpers.
+                // The connection is closed only on failure. The exception is rethrown, as in
+                // ExecuteScalar.
                 conn.Close();
                 throw;
             }
@@ -166,7 +166,7 @@ namespace IELTS.DataAccess.DAL
                 SQLiteTransaction trans = conn.BeginTransaction();
                 try
                 {
-                    // Null is returned on failure. Convert.ToInt32(null) then yields 0 in callers.
+                    // A failure is rethrown, like ExecuteReader, so callers do not read it as 0.
                     object val = cmd.ExecuteScalar();
                     trans.Commit();
                     cmd.Parameters.Clear();
@@ -175,7 +175,7 @@ namespace IELTS.DataAccess.DAL
                 catch
                 {
                     trans.Rollback();
-                    return null;
+                    throw;
                 }
             }
         }

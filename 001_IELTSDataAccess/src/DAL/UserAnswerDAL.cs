@@ -15,12 +15,10 @@ namespace IELTS.DataAccess.DAL
         /// <returns></returns>
         public string GetInserSQL(UserAnswerInfo t)
         {
-            // The caller's object is changed. Calling this twice on the same object doubles the
-            // quotes again.
             StringBuilder strSql = new StringBuilder();
 
             //替换'
-            t.Answer = t.Answer.Replace("'", "''");
+            string answer = t.Answer.Replace("'", "''");
             
             //插入考试结果
             strSql = new StringBuilder();
@@ -30,7 +28,7 @@ namespace IELTS.DataAccess.DAL
                 GetTickByDateTime(t.Date),
                 t.QuestionID,
                 t.AnswerID,
-                t.Answer,
+                answer,
                 Convert.ToInt32(t.Right),
                 t.AchievementID);
             return strSql.ToString();

@@ -1,5 +1,6 @@
 using System.Linq;
 using System.Text;
+using System.Text.RegularExpressions;
 
 namespace IELTS.DataAccess.Domain
 {
@@ -29,22 +30,31 @@ namespace IELTS.DataAccess.Domain
         public bool Right { get; set; }
 
         /// <summary>
-        /// The text it builds does not depend on any property value.
+        /// Writes the text properties as a JSON object; Right is not written.
         /// </summary>
         public override string ToString()
         {
             StringBuilder sb = new StringBuilder();
             sb.Append("{");
-            sb.AppendFormat("\"Book\":", "");
-            sb.AppendFormat("\"Test\":", "");
-            sb.AppendFormat("\"Classify\":", "");
-            sb.AppendFormat("\"Section\":", "");
-            sb.AppendFormat("\"Question\":", "");
-            sb.AppendFormat("\"Paragraph\":", "");
-            sb.AppendFormat("\"Answer\":", "");
-            sb.AppendFormat("\"UserAnswer\":", "");
+            sb.AppendFormat("\"Book\":\"{0}\"", Escape(Book));
+            sb.AppendFormat(",\"Test\":\"{0}\"", Escape(Test));
+            sb.AppendFormat(",\"Classify\":\"{0}\"", Escape(Classify));
+            sb.AppendFormat(",\"Section\":\"{0}\"", Escape(Section));
+            sb.AppendFormat(",\"Question\":\"{0}\"", Escape(Question));
+            sb.AppendFormat(",\"Paragraph\":\"{0}\"", Escape(Paragraph));
+            sb.AppendFormat(",\"Answer\":\"{0}\"", Escape(Answer));
+            sb.AppendFormat(",\"UserAnswer\":\"{0}\"", Escape(UserAnswer));
             sb.Append("}");
             return sb.ToString();
+        }
+
+        /// <summary>
+        /// A value for inside a JSON string: null becomes empty, and quotes, backslashes and
+        /// control characters become \u escapes.
+        /// </summary>
+        internal static string Escape(string value)
+        {
+            return Regex.Replace(value ?? "", "[\"\\\\\\u0000-\\u001f]", m => string.Format("\\u{0:x4}", (int)m.Value[0]));
         }
 
     }

@@ -34,14 +34,14 @@ namespace IELTS.DataAccess.Domain
             StringBuilder sb = new StringBuilder();
             sb.Append("{");
             // Only the first pair has no leading comma. A null property is written as empty
-            // quotes, and values go in exactly as they are.
-            sb.AppendFormat("\"book\":\"{0}\"", Book);
-            sb.AppendFormat(",\"test\":\"{0}\"", Test);
-            sb.AppendFormat(",\"classify\":\"{0}\"", Classify);
-            sb.AppendFormat(",\"section\":\"{0}\"", Section);
-            sb.AppendFormat(",\"paragraph\":\"{0}\"", Paragraph);
-            sb.AppendFormat(",\"answer\":\"{0}\"", RightAnswer);
-            sb.AppendFormat(",\"userAnswer\":\"{0}\"", Answer);
+            // quotes, and values are escaped as JSON strings.
+            sb.AppendFormat("\"book\":\"{0}\"", Record.Escape(Book));
+            sb.AppendFormat(",\"test\":\"{0}\"", Record.Escape(Test));
+            sb.AppendFormat(",\"classify\":\"{0}\"", Record.Escape(Classify));
+            sb.AppendFormat(",\"section\":\"{0}\"", Record.Escape(Section));
+            sb.AppendFormat(",\"paragraph\":\"{0}\"", Record.Escape(Paragraph));
+            sb.AppendFormat(",\"answer\":\"{0}\"", Record.Escape(RightAnswer));
+            sb.AppendFormat(",\"userAnswer\":\"{0}\"", Record.Escape(Answer));
             sb.Append("}");
             return sb.ToString();
         }
