@@ -108,13 +108,16 @@ namespace IELTS.UI
                 httpRequest.ContentType = "application/x-www-form-urlencoded";
                 byte[] requestBytes = charset.GetBytes(val);
                 httpRequest.ContentLength = requestBytes.Length;
-                Stream requestStream = httpRequest.GetRequestStream();
-                requestStream.Write(requestBytes, 0, requestBytes.Length);
-                requestStream.Close();
-                HttpWebResponse response = (HttpWebResponse)httpRequest.GetResponse();
-                Stream stream = response.GetResponseStream();
-                StreamReader reader = new StreamReader(stream, (Encoding)charset);
-                result = reader.ReadToEnd();
+                using (Stream requestStream = httpRequest.GetRequestStream())
+                {
+                    requestStream.Write(requestBytes, 0, requestBytes.Length);
+                }
+                using (HttpWebResponse response = (HttpWebResponse)httpRequest.GetResponse())
+                using (Stream stream = response.GetResponseStream())
+                using (StreamReader reader = new StreamReader(stream, (Encoding)charset))
+                {
+                    result = reader.ReadToEnd();
+                }
             }
             catch
             {

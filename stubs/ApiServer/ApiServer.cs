@@ -126,9 +126,7 @@ static class ApiServer
         stream.Write(bytes, 0, bytes.Length);
     }
 
-    // Answers end with the connection, without Content-Length (except downloads, for their progress):
-    // Helper.GetHttpPostResponse never closes its response, and Mono frees the connection of such an
-    // unclosed response only when the body ends at the close (2 connections a host, then requests time out).
+    // Answers end with the connection, without Content-Length (except downloads, for their progress).
     static void Reply(Stream stream, string status, byte[] data)
     {
         Write(stream, "HTTP/1.1 " + status + "\r\nConnection: close\r\n\r\n");

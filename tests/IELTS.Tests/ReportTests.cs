@@ -194,6 +194,28 @@ namespace IELTS.Tests
         }
 
         [Fact]
+        public void TasksAndPartsWithoutAnAnswerShowNoReport()
+        {
+            frmMain form = Ui.Start();
+            try
+            {
+                TestData.FinishTest("C9", "1", 1);
+                form.GoTo(new ucTestList("C9"));
+                Ui.Click(Ui.Field<PictureBox[]>(Ui.Current(form), "_Finishes")[0]);
+                foreach (string item in new[] { "btnTask1", "btnTask2", "btnPart1", "btnPart2", "btnPart3" })
+                {
+                    Ui.Raise(Ui.Find<MenuItem>(form, item.StartsWith("btnTask") ? "btnWriting" : "btnSpeaking"), "OnMouseEnter", EventArgs.Empty);
+                    Ui.Click(Ui.Find<MenuItem>(form, item));
+                    Assert.Empty(Ui.Find<Panel>(form, "pnlContent").Controls);
+                }
+            }
+            finally
+            {
+                Ui.Close(form);
+            }
+        }
+
+        [Fact]
         public void BackLeavesTheTranscriptAndStopsTheRecording()
         {
             frmMain form = Ui.Start();

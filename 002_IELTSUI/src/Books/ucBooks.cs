@@ -170,8 +170,8 @@ namespace IELTS.UI.Books
                             g.DrawImage(img, 20, 10, img.Width, img.Height);
 
 
-                            Font headerFont = new Font("微软雅黑", 18F, FontStyle.Bold, GraphicsUnit.Pixel, 134);
-                            Font font = new Font("微软雅黑", 15F, FontStyle.Bold, GraphicsUnit.Pixel, 134);
+                            using (Font headerFont = new Font("微软雅黑", 18F, FontStyle.Bold, GraphicsUnit.Pixel, 134))
+                            using (Font font = new Font("微软雅黑", 15F, FontStyle.Bold, GraphicsUnit.Pixel, 134))
                             using (Brush backColor = new SolidBrush(Color.FromArgb(186, 186, 186)))
                             {
                                 g.DrawString("《剑桥雅思全真试题》", headerFont, backColor, new PointF(50, 50));
@@ -209,8 +209,8 @@ namespace IELTS.UI.Books
                             g.DrawImage(img, 20, 10, img.Width, img.Height);
 
 
-                            Font headerFont = new Font("微软雅黑", 18F, FontStyle.Bold, GraphicsUnit.Pixel, 134);
-                            Font font = new Font("微软雅黑", 15F, FontStyle.Bold, GraphicsUnit.Pixel, 134);
+                            using (Font headerFont = new Font("微软雅黑", 18F, FontStyle.Bold, GraphicsUnit.Pixel, 134))
+                            using (Font font = new Font("微软雅黑", 15F, FontStyle.Bold, GraphicsUnit.Pixel, 134))
                             using (Brush backColor = new SolidBrush(Color.FromArgb(186, 186, 186)))
                             {
                                 g.DrawString("《剑桥雅思全真试题》", headerFont, backColor, new PointF(50, 50));

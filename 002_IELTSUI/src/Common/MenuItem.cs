@@ -55,7 +55,7 @@ namespace IELTS.UI.Common
             set
             {
                 _HightImage = value;
-                base.Image = _HightImage;
+                base.Image = _Focused ? _HightImage : _NormalImage;
             }
         }
         Image _HightImage;
@@ -121,7 +121,7 @@ namespace IELTS.UI.Common
             }
         }
         [Description("高亮字体颜色"), Category("样式")]
-        public Color HighlightColor { get; set; }
+        public Color HighlightColor { get { return _HighlightColor; } set { _HighlightColor = value; } }
 
         private bool _Focused;
 

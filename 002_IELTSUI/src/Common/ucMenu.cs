@@ -310,7 +310,7 @@ namespace IELTS.UI.Common
                     if (item.Tag == null)
                     {
                         // Only the first writing answer with Section "1" is shown. If there is
-                        // none, nothing is cached and Tag stays null.
+                        // none, nothing is cached, Tag stays null and no report is returned.
                         List<UserAnswer> list = this.UserAnswers.FindAll(delegate (UserAnswer p)
                         {
                             return (p.Section == "1") && (p.Classify == "writing");
@@ -336,6 +336,10 @@ namespace IELTS.UI.Common
                         }
                     }
                     WriteReportControl writeReport = item.Tag as WriteReportControl;
+                    if (writeReport == null)
+                    {
+                        return null;
+                    }
                     writeReport.Location = new Point(0, 0);
                     writeReport.Width = base.ParentForm.Width - 410;
                     return writeReport;
@@ -365,6 +369,10 @@ namespace IELTS.UI.Common
                         }
                     }
                     WriteReportControl writeReport = item.Tag as WriteReportControl;
+                    if (writeReport == null)
+                    {
+                        return null;
+                    }
                     writeReport.Location = new Point(0, 0);
                     writeReport.Width = base.ParentForm.Width - 410;
                     return writeReport;
@@ -398,6 +406,10 @@ namespace IELTS.UI.Common
                         }
                     }
                     ucSpeakingReport speakingReport = item.Tag as ucSpeakingReport;
+                    if (speakingReport == null)
+                    {
+                        return null;
+                    }
                     speakingReport.Location = new Point(0, 0);
                     speakingReport.Width = base.ParentForm.Width - 410;
                     // Init runs on every selection, not only when the report is first built, so a
@@ -430,6 +442,10 @@ namespace IELTS.UI.Common
                         }
                     }
                     ucSpeakingReport speakingReport = item.Tag as ucSpeakingReport;
+                    if (speakingReport == null)
+                    {
+                        return null;
+                    }
                     speakingReport.Location = new Point(0, 0);
                     speakingReport.Width = base.ParentForm.Width - 410;
                     speakingReport.Init();
@@ -460,6 +476,10 @@ namespace IELTS.UI.Common
                         }
                     }
                     ucSpeakingReport speakingReport = item.Tag as ucSpeakingReport;
+                    if (speakingReport == null)
+                    {
+                        return null;
+                    }
                     speakingReport.Location = new Point(0, 0);
                     speakingReport.Width = base.ParentForm.Width - 410;
                     speakingReport.Init();

@@ -38,6 +38,7 @@ namespace IELTS.UI.Reports
             // list, so a test taken later appears only after the control is created again.
             AchievementInfos = Singleton<TestBLL>.Instance.GetTestList("");
             Bitmap bmp = DrawControl();
+            this.BackgroundImage?.Dispose();
             this.BackgroundImage = bmp;
 
         }        
@@ -49,6 +50,7 @@ namespace IELTS.UI.Reports
         {
             base.OnSizeChanged(e);
             Bitmap bmp = DrawControl();
+            this.BackgroundImage?.Dispose();
             this.BackgroundImage = bmp;
         }
         #region 绘图
@@ -203,7 +205,7 @@ namespace IELTS.UI.Reports
                                         t.BackColor = System.Drawing.Color.Transparent;
                                         t.Name = "Check" + info.ID;
                                         t.AutoSize = true;
-                                        t.Font = fontContent;
+                                        t.Font = new Font(fontContent, FontStyle.Regular);
                                         t.ForeColor = Color.FromArgb(34, 31, 90);
                                         t.Text = " Check ";
                                         t.Location = new Point(Convert.ToInt32(9 * _width / 10 - fWidth), Convert.ToInt32(95 + i * 50));
@@ -242,6 +244,8 @@ namespace IELTS.UI.Reports
                 }
                 #endregion
             }
+            fontTitle.Dispose();
+            fontContent.Dispose();
             return image;
         }
         #endregion
