@@ -44,6 +44,7 @@ namespace IELTS.SkinControl.Example
             // 
             this.txtName.Location = new System.Drawing.Point(20, 20);
             this.txtName.Name = "txtName";
+            this.txtName.WaterText = "请输入用户名";
             // 
             // pnlTitle
             // 

@@ -51,7 +51,8 @@ namespace IELTS.SkinControl
 
         private void Main_SizeChanged(object sender, System.EventArgs e)
         {
-            // The shadow is shown only in the normal state; minimized or maximized hides it.
+            // The shadow is shown only in the normal state; minimized or maximized hides it. In the
+            // normal state it takes the owner's new size, 10 pixels larger, and is drawn again.
             if (Main.WindowState != FormWindowState.Normal)
             {
                 Visible = false;
@@ -59,6 +60,8 @@ namespace IELTS.SkinControl
             else
             {
                 Visible = true;
+                this.Size = new System.Drawing.Size(Main.Width + 10, Main.Height + 10);
+                SetBits();
             }
         }
 
@@ -106,6 +109,7 @@ namespace IELTS.SkinControl
             g.SmoothingMode = SmoothingMode.HighQuality;
             g.PixelOffsetMode = PixelOffsetMode.HighQuality;
             GdiHelper.DrawRect(g, Resource.FormBorder, ClientRectangle, System.Drawing.Rectangle.FromLTRB(rect.X, rect.Y, rect.Width, rect.Height), 1, 1);
+            g.Dispose();
 
             // UpdateLayeredWindow with ULW_ALPHA needs 32-bit premultiplied-capable ARGB pixels;
             // any other format would not blend.
@@ -154,6 +158,7 @@ namespace IELTS.SkinControl
                 // throws.
                 Win32.ReleaseDC(IntPtr.Zero, screenDC);
                 Win32.DeleteDC(memDc);
+                bm.Dispose();
             }
         }
 

@@ -45,9 +45,9 @@ namespace IELTS.SkinControl
                     {
                         flags |= TextFormatFlags.Right | TextFormatFlags.RightToLeft;
                     }
-                    // The flags built above are not passed here, so the text is always drawn
-                    // left-aligned at offset (2, 1).
-                    TextRenderer.DrawText(g, this.WaterText, this.Font, new Point(2, 1), this.WaterColor);
+                    // Drawn inside the box, 2 pixels in from the sides and 1 from the top and
+                    // bottom, with the flags built above.
+                    TextRenderer.DrawText(g, this.WaterText, this.Font, new Rectangle(2, 1, this.ClientSize.Width - 4, this.ClientSize.Height - 2), this.WaterColor, flags);
                 }
             }
         }

@@ -43,7 +43,10 @@ namespace IELTS.SkinControl
                     if (borderColor != Color.Transparent)
                     {
                         // A transparent border colour skips the outline entirely.
-                        g.DrawPath(new Pen(borderColor, 1), path);
+                        using (Pen pen = new Pen(borderColor, 1))
+                        {
+                            g.DrawPath(pen, path);
+                        }
                     }
                 }
                 if (icon != null)
@@ -70,7 +73,10 @@ namespace IELTS.SkinControl
                 g.FillRegion(brush, region);
                 if (borderColor != Color.Transparent)
                 {
-                    g.DrawPath(new Pen(borderColor, 1), path);
+                    using (Pen pen = new Pen(borderColor, 1))
+                    {
+                        g.DrawPath(pen, path);
+                    }
                 }
             }
             if (icon != null)

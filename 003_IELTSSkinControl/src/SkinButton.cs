@@ -30,6 +30,7 @@ namespace IELTS.SkinControl
             set
             {
                 _Text = value;
+                this.Invalidate();
             }
         }
 
@@ -321,8 +322,10 @@ namespace IELTS.SkinControl
                 SizeF size = pe.Graphics.MeasureString(Text.Trim(), Font);
                 float x = (this.Width - size.Width) / 2;
                 float y = (this.Height - size.Height) / 2;
-                pe.Graphics.DrawString(Text, Font, new SolidBrush(this.ForeColor),
-                          new PointF(x, y));
+                using (SolidBrush brush = new SolidBrush(this.ForeColor))
+                {
+                    pe.Graphics.DrawString(Text, Font, brush, new PointF(x, y));
+                }
             }
         }
 

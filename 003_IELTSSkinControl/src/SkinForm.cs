@@ -105,8 +105,14 @@ namespace IELTS.SkinControl
             // 120 px are reserved above the page; the panel starts at y = 122. A 1280x800 form
             // gives 1280x680, the panel's designed size.
             ctl.Size = new Size(this.Width, this.Height - 120);
+            // A page that is not kept for going back is released.
+            BaseControl old = isPre ? null : CurrentControl;
             PnlContainer.Controls.Clear();
             PnlContainer.Controls.Add(ctl);
+            if (old != null)
+            {
+                old.Dispose();
+            }
             ctl.OnInit();
             ctl.Focus();
 
@@ -152,8 +158,14 @@ namespace IELTS.SkinControl
                 ClearControl();
                 GoBackMethod = null;
 
+                // The page being left is not in the history any more, so it is released.
+                BaseControl old = CurrentControl;
                 PnlContainer.Controls.Clear();
                 PnlContainer.Controls.Add(ctl);
+                if (old != null)
+                {
+                    old.Dispose();
+                }
                 ctl.OnInit();
                 ctl.Focus();
 

@@ -15,7 +15,7 @@ namespace IELTS.SkinControl
         /// <summary>
         /// 行高
         /// </summary>
-        [DefaultValue(true)]
+        [DefaultValue(30)]
         [Category("样式"), Description("行高")]
         public int LineHeight
         {
@@ -38,7 +38,6 @@ namespace IELTS.SkinControl
         /// 换行符列表
         /// </summary>
         [Description("换行符")]
-        [DefaultValue(true)]
         [Category("样式")]
         public List<char> LineBreak
         {

@@ -110,7 +110,7 @@ namespace IELTS.SkinControl
         /// <summary>
         /// 圆角大小
         /// </summary>
-        [DefaultValue(5)]
+        [DefaultValue(20)]
         [Category("样式"), Description("圆角大小")]
         public int Radius
         {
@@ -152,9 +152,15 @@ namespace IELTS.SkinControl
             base.OnVisibleChanged(e);
         }
 
-        protected override void OnClosing(System.ComponentModel.CancelEventArgs e)
+        protected override void OnFormClosing(FormClosingEventArgs e)
         {
-            base.OnClosing(e);
+            base.OnFormClosing(e);
+            // FormClosing handlers run here, after the Closing ones; a cancelled close leaves the
+            // companion form and the window as they are.
+            if (e.Cancel)
+            {
+                return;
+            }
             if (skin != null)
             {
                 skin.Close();
@@ -215,6 +221,7 @@ namespace IELTS.SkinControl
             // 增大路径范围，让边框的四个角不被剪掉
             path.Widen(Pens.White);// 这是关键
             region.Union(path);
+            path.Dispose();
             // The region is tied to the current ClientSize, so the SizeChanged handler calls this
             // again.
             this.Region = region;
@@ -378,11 +385,11 @@ namespace IELTS.SkinControl
                 return this._CloceNormal;
             }
             // Only a non-null image re-runs the layout; setting null leaves the existing buttons
-            // in place.
+            // in place. Before the control is created, OnCreateControl lays the buttons out once.
             set
             {
                 _CloceNormal = value;
-                if (_CloceNormal != null)
+                if (_CloceNormal != null && this.Created)
                     RestLayout();
             }
         }
@@ -415,7 +422,7 @@ namespace IELTS.SkinControl
             set
             {
                 _MaxNormal = value;
-                if (_MaxNormal != null)
+                if (_MaxNormal != null && this.Created)
                     RestLayout();
             }
         }
@@ -471,7 +478,8 @@ namespace IELTS.SkinControl
                 if (_MinNormal != null)
                 {
                     DrawBackground();
-                    RestLayout();
+                    if (this.Created)
+                        RestLayout();
                 }
             }
         }

@@ -135,6 +135,7 @@ namespace IELTS.SkinControl
                 color,
                 rectangle
                 );
+            font.Dispose();
         }
 
         #endregion

@@ -6,8 +6,8 @@ using System.Windows.Forms.Design;
 namespace IELTS.SkinControl
 {
     /// <summary>
-    /// Outer control that pads a borderless inner text box and paints the hint text and border
-    /// settings around it.
+    /// Outer control that pads a borderless inner text box, hands it the hint text to paint, and
+    /// keeps the border settings around it.
     /// </summary>
     public class SkinTextBox : System.Windows.Forms.Control
     {
@@ -16,7 +16,11 @@ namespace IELTS.SkinControl
         public string WaterText
         {
             get { return _WaterText; }
-            set { _WaterText = value; }
+            set
+            {
+                _WaterText = value;
+                DrawBackground();
+            }
         }
 
         Color _WaterColor = Color.FromArgb(127, 127, 127);
@@ -24,7 +28,11 @@ namespace IELTS.SkinControl
         public Color WaterColor
         {
             get { return _WaterColor; }
-            set { _WaterColor = value; }
+            set
+            {
+                _WaterColor = value;
+                DrawBackground();
+            }
         }
 
         Color _BorderColor = Color.FromArgb(127, 127, 127);
@@ -161,13 +169,14 @@ namespace IELTS.SkinControl
         protected override void OnCreateControl()
         {
             base.OnCreateControl();
-            // The inner box is built only on the first call, so its size and hint text are set
-            // once.
+            // The inner box is built only on the first call, so its size is set once; its hint
+            // follows WaterText and WaterColor.
             if (_TextBox == null)
             {
                 _TextBox = new BaseTextBox();
                 _TextBox.BorderStyle = BorderStyle.None;
-                _TextBox.WaterText = "请输入用户名";
+                _TextBox.WaterText = this.WaterText;
+                _TextBox.WaterColor = this.WaterColor;
                 // Height is the font height plus 7; for a 12-pixel font the box is 100 by 19.
                 _TextBox.Size = new Size(100, _TextBox.Font.Height + 7);
                 _TextBox.Location = new System.Drawing.Point(5, 5);
@@ -190,27 +199,13 @@ namespace IELTS.SkinControl
         #region 绘制背景
         private void DrawBackground()
         {
-            // Reading Handle creates the window if it does not exist yet, so every setter that
-            // calls this method forces handle creation.
-            using (System.Drawing.Graphics graphics = System.Drawing.Graphics.FromHwnd(Handle))
+            // The inner box paints the hint in its own paint cycle (BaseTextBox.WndProc), from its
+            // own text and focus; it is handed the hint here and asked to repaint.
+            if (_TextBox != null)
             {
-                graphics.SmoothingMode = System.Drawing.Drawing2D.SmoothingMode.AntiAlias;
-                graphics.TextRenderingHint = System.Drawing.Text.TextRenderingHint.ClearTypeGridFit;
-
-                // The hint shows only when the text is empty, a hint is set and the control is not
-                // focused.
-                if (this.Text.Length == 0 && !string.IsNullOrEmpty(this.WaterText) && !this.Focused)
-                {
-                    TextFormatFlags flags = TextFormatFlags.EndEllipsis | TextFormatFlags.VerticalCenter;
-
-                    if (this.RightToLeft == RightToLeft.Yes)
-                        flags |= TextFormatFlags.Right | TextFormatFlags.RightToLeft;
-
-                    // 7 is the 5-pixel padding plus 2, which lines the hint up with the inner
-                    // box's text.
-                    TextRenderer.DrawText(graphics, this.WaterText, this.Font, new Point(7, 7), this.WaterColor);
-                }
-
+                _TextBox.WaterText = this.WaterText;
+                _TextBox.WaterColor = this.WaterColor;
+                _TextBox.Invalidate();
             }
         }
         #endregion

@@ -57,6 +57,9 @@ namespace IELTS.Tests
                 form.Controls.Add(text);
                 form.Show();
                 Ui.Pump(300);
+                Assert.Equal(0, OnScreen(text.Controls[0], Color.FromArgb(127, 127, 127)));
+                text.WaterText = "请输入用户名";
+                Ui.Pump(300);
                 Assert.True(OnScreen(text.Controls[0], Color.FromArgb(127, 127, 127)) > 10);
                 text.Controls[0].Text = "abc";
                 Ui.Pump(300);

@@ -1,3 +1,4 @@
+using System.Drawing;
 using System.Linq;
 using System.Windows.Forms;
 using IELTS.SkinControl;
@@ -35,6 +36,22 @@ namespace IELTS.Tests
             finally
             {
                 Ui.Close(form);
+            }
+        }
+
+        [Fact]
+        public void SkinButtonsAreLaidOutOnceAndACancelledCloseKeepsTheShadow()
+        {
+            using (Bitmap image = new Bitmap(30, 30))
+            using (SkinMain form = new SkinMain { CloceNormal = image, MaxNormal = image, MinNormal = image })
+            {
+                form.FormClosing += (s, e) => e.Cancel = true;
+                form.Show();
+                Ui.Pump(300);
+                Assert.Equal(3, form.Controls.OfType<SkinButton>().Count());
+                form.Close();
+                Ui.Pump(300);
+                Assert.False(Ui.Field<BaseForm>(form, "skin").IsDisposed);
             }
         }
     }
