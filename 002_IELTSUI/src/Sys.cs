@@ -118,7 +118,7 @@ namespace IELTS.UI
                         }
                     }
 
-                    parameter.AppendFormat("&achievementList=[{0}]", achievementList.ToString());
+                    parameter.AppendFormat("&achievementList=[{0}]", WebUtility.UrlEncode(achievementList.ToString()));
                     var result = Helper.GetHttpPostResponse(url, parameter.ToString());
                     if (result.Contains("Success"))
                     {

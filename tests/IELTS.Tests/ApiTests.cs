@@ -1,4 +1,5 @@
 using System;
+using System.Data.SQLite;
 using System.Diagnostics;
 using System.IO;
 using System.Linq;
@@ -7,6 +8,7 @@ using System.Net.Sockets;
 using System.Text.RegularExpressions;
 using System.Windows.Forms;
 using IELTS.DataAccess.DAL;
+using IELTS.DataAccess.Domain;
 using IELTS.SkinControl;
 using IELTS.UI;
 using Xunit;
@@ -147,10 +149,12 @@ namespace IELTS.Tests
                     Assert.True(Ui.WaitFor(() => Uploaded() == 1));
                     Assert.Contains("listeningScore=5&readingScore=0&achievementList=[{\"book\":\"C9\",\"test\":\"1\",\"classify\":\"listening\",\"section\":\"1\",\"paragraph\":\"1\",\"answer\":\"Jameson\",\"userAnswer\":\"Jameson\"},", server.Lines("/AppClient/clientTranscripts").Single());
                     Ui.Close(form);
-                    TestData.FinishTest("C9", "1", 0);
+                    ExaPaperInfo paper = TestData.FinishTest("C9", "1", 0);
+                    SQLiteHelper.ExecuteNonQuery(SQLiteHelper.ExamConnection, "update ielts_user_answer set answer=@answer where achievement_id=@id", new SQLiteParameter("@answer", "A & B + C"), new SQLiteParameter("@id", paper.ID));
                     form = Start(server);
                     Assert.True(Ui.WaitFor(() => Uploaded() == 2));
                     Assert.Contains("listeningScore=0&", server.Lines("/AppClient/clientTranscripts").Skip(1).Single());
+                    Assert.Contains("\"userAnswer\":\"A & B + C\"}", server.Lines("/AppClient/clientTranscripts").Skip(1).Single());
                 }
                 finally
                 {
