@@ -103,6 +103,32 @@ namespace IELTS.Tests
         }
 
         [Fact]
+        public void ResizeDisposesTheOldPictureAndPlayingAgainStartsTheTimeAnewOrNothingWithoutParts()
+        {
+            frmMain form = Ui.Start();
+            try
+            {
+                ucListening page = Section1(form);
+                PictureBox picture = Ui.Find<Panel>(page, "pnlLeft").Controls.OfType<PictureBox>().Single();
+                form.Width -= 100;
+                Assert.True(picture.IsDisposed);
+                Assert.NotNull(Ui.Find<Panel>(page, "pnlLeft").Controls.OfType<PictureBox>().Single().Image);
+                ucPlayer player = Ui.Find<ucPlayer>(page, "Player");
+                Label left = Ui.Find<Label>(player, "lbTimes");
+                // Into the second part, after C9-T1-S1-P1-A.aac (3065 ms).
+                Assert.True(Ui.WaitFor(() => Ui.Find<SkinBar>(player, "PlayBar").DefaultValue > 3300, 5000));
+                player.Play(Application.StartupPath + "\\Audio\\C9\\T1\\S1\\C9-T1-S1-P1");
+                Assert.True(Ui.WaitFor(() => left.Text == "00:08", 1500));
+                player.Play(Application.StartupPath + "\\Audio\\C9\\T1\\S1\\C9-T1-S1-P9");
+                Assert.Equal(PalyStatus.Stop, ZPlay.Instance.Status);
+            }
+            finally
+            {
+                Ui.Close(form);
+            }
+        }
+
+        [Fact]
         public void OkSavesTheTypedAnswersAndEmptyBoxesAsEmptyAnswers()
         {
             frmMain form = Ui.Start();

@@ -216,6 +216,27 @@ namespace IELTS.Tests
         }
 
         [Fact]
+        public void ASpeakingReportClosedWithTheWindowIsLetGoByThePlayer()
+        {
+            frmMain form = Ui.Start();
+            try
+            {
+                OpenTranscript(form, 0, 0);
+                Control report = Choose(form, "btnSpeaking", "btnPart1");
+                form.Dispose();
+                foreach (string name in new[] { "StatusChanged", "TimesChanged" })
+                {
+                    Delegate handler = (Delegate)typeof(ZPlay.Instance).GetField(name, BindingFlags.Static | BindingFlags.NonPublic).GetValue(null);
+                    Assert.True(handler == null || handler.GetInvocationList().All(p => p.Target != report));
+                }
+            }
+            finally
+            {
+                Ui.Close(form);
+            }
+        }
+
+        [Fact]
         public void BackLeavesTheTranscriptAndStopsTheRecording()
         {
             frmMain form = Ui.Start();

@@ -220,6 +220,24 @@ namespace IELTS.Tests
         }
 
         [Fact]
+        public void APartClosedWhileRecordingIsNoLongerCalledByThePlayer()
+        {
+            frmMain form = Ui.Start();
+            try
+            {
+                Ui.Click(Ui.Find<SkinButton>(Enter(form, Singleton<TestBLL>.Instance.StarTest("C9", "1")), "btnContinue"));
+                Ui.Click(Ui.Find<SkinButton>(Part(form, 1), "btnRecord"));
+                form.Dispose();
+                ZPlay.Instance.StopPlayback();
+                Assert.Equal(PalyStatus.Stop, ZPlay.Instance.Status);
+            }
+            finally
+            {
+                Ui.Close(form);
+            }
+        }
+
+        [Fact]
         public void ExitAsksThenStopsThePlayerAndReturnsToTheTestList()
         {
             frmMain form = Ui.Start();

@@ -32,6 +32,7 @@ namespace IELTS.UI.Listening
                 //退出考试  
                 FormDialog dlg = new FormDialog("退出考试将不会保存答题记录，确定退出考试吗？", "退出", "取消");
                 DialogResult result = dlg.ShowDialog();
+                dlg.Dispose();
                 if (result == DialogResult.OK)
                 {
                     //清除掉进度条
@@ -39,6 +40,7 @@ namespace IELTS.UI.Listening
                     ZPlay.Instance.UnCallBackEvent();
                     ZPlay.Instance.Close();
                     ParentForm.Controls.Remove(SoundBar);
+                    SoundBar.Dispose();
                 }
                 return result == DialogResult.OK;
             };
@@ -54,6 +56,7 @@ namespace IELTS.UI.Listening
             ZPlay.Instance.StopPlayback();
             ZPlay.Instance.Close();
             ParentForm.Controls.Remove(SoundBar);
+            SoundBar.Dispose();
         }
 
         //加载资源文件

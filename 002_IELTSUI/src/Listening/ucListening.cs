@@ -25,7 +25,7 @@ namespace IELTS.UI.Listening
         {
             DoubleBuffered = true;
             AchievementInfo = achievementInfo;
-            Questions = achievementInfo.Questions.FindAll(p => p.Classify == "listening");
+            Questions = achievementInfo == null ? null : achievementInfo.Questions.FindAll(p => p.Classify == "listening");
             Section = section;
             Paragraph = paragraph;
             InitializeComponent();
@@ -103,9 +103,16 @@ namespace IELTS.UI.Listening
 
         private void RefreshLayout()
         {
-            // RefreshLayout runs on every resize, so the old picture is cleared before a new one
-            // is added.
+            // RefreshLayout runs on every resize, so the old picture and its image are disposed
+            // before a new one is added. Without a paper (the designer's constructor) there is no
+            // picture.
+            while (pnlLeft.Controls.Count > 0)
+            {
+                ((PictureBox)pnlLeft.Controls[0]).Image.Dispose();
+                pnlLeft.Controls[0].Dispose();
+            }
             pnlLeft.Controls.Clear();
+            if (AchievementInfo == null) return;
             PictureBox pb = new PictureBox();
        
             string path = Application.StartupPath +

@@ -79,7 +79,7 @@ namespace IELTS.UI.Listening
             this.Paths = new Queue<String>();
             Boolean result = false;
             String ex = ".aac"; if (format == TStreamFormat.sfMp3) { ex = ".mp3";  }
-            this.Total = 0;
+            this.Total = this.CurTotal = this.SumTotal = 0;
             TStreamInfo info = new TStreamInfo();
             //打开文件
             if(this.InvokeRequired)
@@ -129,8 +129,8 @@ namespace IELTS.UI.Listening
             ZPlay.Instance.TimesChanged += new EventHandler<TimeEventArgs>(Instance_TimesChanged);
             ZPlay.Instance.StatusChanged += new EventHandler<PlayEventArgs>(Instance_StatusChanged);
             // Playback starts with the first queued part. If no part file opened, the queue is
-            // empty and Dequeue throws.
-            if (!String.IsNullOrEmpty(path))
+            // empty and nothing plays.
+            if (!String.IsNullOrEmpty(path) && this.Paths.Count > 0)
             {
                 ZPlay.Instance.Close();
                 path = this.Paths.Dequeue();

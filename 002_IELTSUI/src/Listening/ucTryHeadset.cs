@@ -64,12 +64,12 @@ namespace IELTS.UI.Listening
 
         private void btnTryTest_Click(object sender, EventArgs e)
         {
-            // Continue stays disabled until the test sound stops, so the candidate hears it
-            // through before the listening part.
-            this.btnContinue.Enabled = false;
             // Clicks while the player is in any other state do nothing.
             if (ZPlay.Instance.Status == PalyStatus.bassOpen)
             {
+                // Continue stays disabled until the test sound stops, so the candidate hears it
+                // through before the listening part.
+                this.btnContinue.Enabled = false;
                 string strFile = Application.StartupPath + "\\Audio\\test.mp3";
 
                 TStreamFormat fomat = ZPlay.Instance.GetFileFormat(strFile);

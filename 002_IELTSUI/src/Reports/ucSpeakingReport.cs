@@ -61,7 +61,10 @@ namespace IELTS.UI.Reports
             {
                 // CreateBack sets Height itself, which raises SizeChanged again when the height
                 // differs. The second pass computes the same height, so the repeat stops there.
-                this.BackgroundImage = CreateBack();
+                // The image it replaces, from either pass, is disposed.
+                Image back = CreateBack();
+                if (this.BackgroundImage != null) this.BackgroundImage.Dispose();
+                this.BackgroundImage = back;
             }
         }
 
@@ -96,9 +99,10 @@ namespace IELTS.UI.Reports
             Label lbTimes = this.FindControl<Label>("lbTimes");
             if (lbTimes != null)
             {
-                // Worked example: 95500 ms gives 95.5 s, so minutes is 1. Convert.ToInt32(35.5)
-                // rounds to even, giving 36, and the label shows "01:36".
-                double result = Math.Round((double)PlayTime / 1000, 5);
+                // The length is rounded to whole seconds before it is split, so 59.5 s carries
+                // into the minute. Worked example: 95500 ms gives 95.5 s, which rounds to even,
+                // giving 96 s, so minutes is 1 and the label shows "01:36".
+                double result = Math.Round((double)PlayTime / 1000);
                 int minutes = (int)Math.Floor((double)result / 60);
                 lbTimes.Text = minutes.ToString().PadLeft(2, '0') + ":" + (Convert.ToInt32(result - 60 * minutes)).ToString().PadLeft(2, '0');
                 lbTimes.Refresh();
@@ -265,7 +269,7 @@ namespace IELTS.UI.Reports
                 Label lbTime = this.FindControl<Label>("lbTimes");
                 if (lbTime != null)
                 {
-                    double result = Math.Round((double)PlayTime / 1000, 5);
+                    double result = Math.Round((double)PlayTime / 1000);
                     int minutes = (int)Math.Floor((double)result / 60);
                     this.Invoke(new Action<Label>((Label lb) =>
                     {
@@ -328,6 +332,8 @@ namespace IELTS.UI.Reports
 
         protected override void Dispose(bool disposing)
         {
+            ZPlay.Instance.TimesChanged -= new EventHandler<TimeEventArgs>(Instance_TimesChanged);
+            ZPlay.Instance.StatusChanged -= new EventHandler<PlayEventArgs>(Instance_StatusChanged);
             if (disposing && (components != null))
             {
                 components.Dispose();

@@ -51,12 +51,14 @@ namespace IELTS.UI.Speaking
             {
                 FormDialog d = new FormDialog("退出考试将不会保存答题记录，确定退出考试吗？", "退出", "取消");
                 DialogResult res=d.ShowDialog();
+                d.Dispose();
                 if (res == DialogResult.OK)
                 {
                     //取消播放
                     ZPlay.Instance.StopPlayback();
                     ZPlay.Instance.Close();
                     this.ParentForm.Controls.Remove(SoundBar);
+                    SoundBar.Dispose();
                 }
                 return res==DialogResult.OK;
             };
@@ -73,6 +75,7 @@ namespace IELTS.UI.Speaking
             ZPlay.Instance.StopPlayback();
             ZPlay.Instance.Close();
             this.ParentForm.Controls.Remove(SoundBar);
+            SoundBar.Dispose();
         }
 
         /// <summary>

@@ -6,6 +6,7 @@ namespace IELTS.UI.Speaking
 
         protected override void Dispose(bool disposing)
         {
+            IELTS.Audio.ZPlay.Instance.StatusChanged -= new System.EventHandler<IELTS.Audio.PlayEventArgs>(this.Instance_StatusChanged);
             if (disposing && (components != null))
             {
                 components.Dispose();

@@ -41,11 +41,16 @@ namespace IELTS.UI.Speaking
         }
 
         /// <summary>
-        /// Rebuilt on every resize, so the old picture is cleared first; otherwise each resize
-        /// would stack another PictureBox in the panel.
+        /// Rebuilt on every resize, so the old picture and its image are disposed first; otherwise
+        /// each resize would stack another PictureBox in the panel.
         /// </summary>
         private void RefreshLayout()
         {
+            while (pnlLeft.Controls.Count > 0)
+            {
+                ((PictureBox)pnlLeft.Controls[0]).Image.Dispose();
+                pnlLeft.Controls[0].Dispose();
+            }
             pnlLeft.Controls.Clear();
 
             PictureBox pic = new PictureBox();
