@@ -98,8 +98,10 @@ namespace IELTS.SkinControl
             }
 
             ClearControl();
-            // Each page must register its own back-button veto in OnInit.
+            // Each page must register its own back-button veto in OnInit, and its own Enter key
+            // handler, so the page being left answers no more keys.
             GoBackMethod = null;
+            KeyUpHandler = null;
 
             ctl.ParentForm = this;
             // 120 px are reserved above the page; the panel starts at y = 122. A 1280x800 form
@@ -157,6 +159,7 @@ namespace IELTS.SkinControl
                 }
                 ClearControl();
                 GoBackMethod = null;
+                KeyUpHandler = null;
 
                 // The page being left is not in the history any more, so it is released.
                 BaseControl old = CurrentControl;

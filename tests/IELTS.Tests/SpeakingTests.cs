@@ -209,6 +209,8 @@ namespace IELTS.Tests
                 }
                 Assert.Equal("考试结束！", message);
                 Assert.IsType<IELTS.UI.Reports.ucTranscripts>(Ui.Current(form));
+                // Enter on the transcript no longer reaches part 3, which would end the test again.
+                Assert.Null(Ui.Answer("确定", () => Ui.Raise(form, "OnKeyUp", new KeyEventArgs(Keys.Enter))));
                 Assert.Equal(1L, SQLiteHelper.ExecuteScalar(SQLiteHelper.ExamConnection, "select finish from ielts_achievement where id=@id", new System.Data.SQLite.SQLiteParameter("@id", paper.ID)));
                 Assert.Equal((long)paper.Questions.Count, SQLiteHelper.ExecuteScalar(SQLiteHelper.ExamConnection, "select count(distinct question_id) from ielts_user_answer where achievement_id=@id", new System.Data.SQLite.SQLiteParameter("@id", paper.ID)));
                 Assert.Equal(paper.ID + "-3.aac", SQLiteHelper.ExecuteScalar(SQLiteHelper.ExamConnection, "select answer from ielts_user_answer where answer like '%-3.aac'", null));
@@ -253,6 +255,7 @@ namespace IELTS.Tests
                 Ui.Answer("退出", () => Ui.Click(form.btnGoBack));
                 Assert.Equal(PalyStatus.Stop, ZPlay.Instance.Status);
                 Assert.IsType<ucTestList>(Ui.Current(form));
+                Assert.Null(Ui.Answer("返回", () => Ui.Raise(form, "OnKeyUp", new KeyEventArgs(Keys.Enter))));
             }
             finally
             {
