@@ -262,10 +262,17 @@ namespace IELTS.Tests
             try
             {
                 ExaPaperInfo first = TestData.FinishTest("C9", "1", 12);
+                // Ten tests fill more rows than the history's designed 540 px hold.
+                for (int n = 0; n < 8; n++)
+                {
+                    TestData.FinishTest("C9", "1", 0);
+                }
                 ExaPaperInfo second = TestData.FinishTest("C9", "1", 3);
                 form.GoTo(new ucHome());
                 Ui.Click(Ui.Find<Panel>(form, "pnlLayout").Controls.OfType<SkinButton>().Single());
                 ucHistoryList list = Assert.IsType<ucHistoryList>(Ui.Current(form));
+                Control history = Ui.Find<Label>(list, "Check" + first.ID).Parent;
+                Assert.All(history.Controls.OfType<Label>(), p => Assert.True(p.Bottom <= history.Height));
                 foreach (ExaPaperInfo paper in new[] { first, second })
                 {
                     Assert.Equal("IELTSC9-TEST1", Ui.Find<Label>(list, "Content" + paper.ID).Text);

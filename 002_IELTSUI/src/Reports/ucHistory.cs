@@ -37,6 +37,9 @@ namespace IELTS.UI.Reports
             // The list is loaded once, when the control is created. Resizes redraw from this same
             // list, so a test taken later appears only after the control is created again.
             AchievementInfos = Singleton<TestBLL>.Instance.GetTestList("");
+            // Rows start at y = 88 and are 50 px tall. The control grows to hold every row, so
+            // panel2 scrolls down to the older tests.
+            this.Height = Math.Max(this.Height, 88 + AchievementInfos.Count * 50);
             Bitmap bmp = DrawControl();
             this.BackgroundImage?.Dispose();
             this.BackgroundImage = bmp;
