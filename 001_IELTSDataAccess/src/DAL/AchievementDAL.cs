@@ -24,8 +24,7 @@ namespace IELTS.DataAccess.DAL
                 new SQLiteParameter("@book", t.Book ?? ""),
                 new SQLiteParameter("@test", t.Test ?? "")
             };
-            bool flag = SQLiteHelper.ExecuteNonQuery(SQLiteHelper.ExamConnection, strSql.ToString(), parameters) > 0;
-            if (flag)
+            if (SQLiteHelper.ExecuteNonQuery(SQLiteHelper.ExamConnection, strSql.ToString(), parameters) > 0)
             {
                 // The new ID is read back as the largest id in the table on a second connection.
                 return Convert.ToInt32(SQLiteHelper.ExecuteScalar(SQLiteHelper.ExamConnection, "select max(id) from ielts_achievement", null));

@@ -69,7 +69,7 @@ namespace IELTS.DataAccess.DAL
             {
                 while (dr.Read())
                 {
-                    int iD = Convert.ToInt32(dr["id"]);
+                    int questionID = Convert.ToInt32(dr["id"]);
                     string rightAnswer = dr["answer"] == DBNull.Value ? "" : dr["answer"].ToString().Trim();
                     string question = dr["question"] == DBNull.Value ? "" : dr["question"].ToString().Trim();
                     string section = dr["section"] == DBNull.Value ? "" : dr["section"].ToString().Trim();
@@ -77,31 +77,31 @@ namespace IELTS.DataAccess.DAL
                     string paragraph = dr["paragraph"] == DBNull.Value ? "" : dr["paragraph"].ToString().Trim();
                     // Only answered questions are returned, in the order the question bank yields
                     // them.
-                    if (dicQuestion.ContainsKey(iD))
+                    if (dicQuestion.ContainsKey(questionID))
                     {
-                        dicQuestion[iD].Book = book;
-                        dicQuestion[iD].Test = test;
-                        dicQuestion[iD].RightAnswer = rightAnswer;
-                        dicQuestion[iD].Question = question;
-                        dicQuestion[iD].Section = section;
-                        dicQuestion[iD].Classify = classify;
-                        dicQuestion[iD].Paragraph = paragraph;
+                        dicQuestion[questionID].Book = book;
+                        dicQuestion[questionID].Test = test;
+                        dicQuestion[questionID].RightAnswer = rightAnswer;
+                        dicQuestion[questionID].Question = question;
+                        dicQuestion[questionID].Section = section;
+                        dicQuestion[questionID].Classify = classify;
+                        dicQuestion[questionID].Paragraph = paragraph;
                         //去掉回车及重复的空格符
-                        dicQuestion[iD].Answer = System.Text.RegularExpressions.Regex.Replace(dicQuestion[iD].Answer, "\\s+", " ");
-                        dicQuestion[iD].RightAnswer = System.Text.RegularExpressions.Regex.Replace(dicQuestion[iD].RightAnswer, "\\s+", " ");
+                        dicQuestion[questionID].Answer = System.Text.RegularExpressions.Regex.Replace(dicQuestion[questionID].Answer, "\\s+", " ");
+                        dicQuestion[questionID].RightAnswer = System.Text.RegularExpressions.Regex.Replace(dicQuestion[questionID].RightAnswer, "\\s+", " ");
                         //计算答案的对错
-                        string[] rightAnswes = dicQuestion[iD].RightAnswer.Split('|');
+                        string[] rightAnswes = dicQuestion[questionID].RightAnswer.Split('|');
                         foreach (string rightAns in rightAnswes)
                         {
                             // Right ends false when nothing matches. An empty stored answer splits
                             // to one "", so an empty reply counts as right.
-                            dicQuestion[iD].Right = dicQuestion[iD].Answer.Trim().ToUpper() == rightAns.Trim().ToUpper();
-                            if (dicQuestion[iD].Right)
+                            dicQuestion[questionID].Right = dicQuestion[questionID].Answer.Trim().ToUpper() == rightAns.Trim().ToUpper();
+                            if (dicQuestion[questionID].Right)
                             {
                                 break;
                             }
                         }
-                        list.Add(dicQuestion[iD]);
+                        list.Add(dicQuestion[questionID]);
                     }
                 }
             }
