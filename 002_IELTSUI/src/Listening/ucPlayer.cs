@@ -4,7 +4,6 @@ using System;
 using System.Collections.Generic;
 using System.ComponentModel;
 using System.Drawing;
-using System.Threading;
 using System.Windows.Forms;
 
 namespace IELTS.UI.Listening
@@ -16,39 +15,7 @@ namespace IELTS.UI.Listening
     public class ucPlayer : UserControl
     {
         #region 字段及属性
-        /// <summary>
-        /// Handlers are added and removed with a compare-and-swap loop, so several threads can
-        /// subscribe at once without losing a handler.
-        /// </summary>
-        public event EventHandler<PlayEventArgs> StatusChanged
-        {
-            add
-            {
-                EventHandler<PlayEventArgs> handler ;
-                EventHandler<PlayEventArgs> h2;
-
-                do
-                {
-                    handler = this.statusChangedHandler;
-                    h2 = (EventHandler<PlayEventArgs>)Delegate.Combine(handler, value);
-                }
-                while (Interlocked.CompareExchange<EventHandler<PlayEventArgs>>(ref this.statusChangedHandler, h2, handler) != handler);
-            }
-            remove
-            {
-                EventHandler<PlayEventArgs> handler;
-                EventHandler<PlayEventArgs> h2;
-
-                do
-                {
-                    handler = this.statusChangedHandler;
-                    h2 = (EventHandler<PlayEventArgs>)Delegate.Remove(handler, value);
-                }
-                while (Interlocked.CompareExchange<EventHandler<PlayEventArgs>>(ref this.statusChangedHandler, h2, handler) != handler);
-            }
-        }
-
-        private EventHandler<PlayEventArgs> statusChangedHandler;
+        public event EventHandler<PlayEventArgs> StatusChanged;
         private IContainer components;
 
         private Queue<string> Paths { get; set; }
@@ -165,27 +132,27 @@ namespace IELTS.UI.Listening
                 // Time left in whole seconds: overall total minus the finished parts minus the
                 // position in the current part. Example: Total 300000 ms, SumTotal 120000,
                 // PlayTimes 30000 gives 150 s, shown as "02:30".
-                Int32 total = (Int32)Math.Round((Total - this.SumTotal - e.PlayTimes) / 1000.0, 5);
-                if (total < 0) { total = 0; }
-                Int32 m = Convert.ToInt32(Math.Floor(total / 60.0));
-                String time = m.ToString().PadLeft(2, '0') + ":" + (total - 60*m).ToString().PadLeft(2, '0');
+                Int32 secondsLeft = (Int32)Math.Round((Total - this.SumTotal - e.PlayTimes) / 1000.0, 5);
+                if (secondsLeft < 0) { secondsLeft = 0; }
+                Int32 m = Convert.ToInt32(Math.Floor(secondsLeft / 60.0));
+                String time = m.ToString().PadLeft(2, '0') + ":" + (secondsLeft - 60*m).ToString().PadLeft(2, '0');
                 this.Invoke(new Action<Label>(lb => { lb.Text = time; this.PlayBar.SetValue(Convert.ToInt32(SumTotal + e.PlayTimes)); }), lbTimes);
             }
             else
             {
                 CurTotal = e.Length;
-                Int32 total = (Int32)Math.Round((Total - this.SumTotal - CurTotal) / 1000.0, 5);
-                if (total > 0)
+                Int32 secondsLeft = (Int32)Math.Round((Total - this.SumTotal - CurTotal) / 1000.0, 5);
+                if (secondsLeft > 0)
                 {
-                    Int32 m = Convert.ToInt32(Math.Floor(total / 60.0));
-                    String time = m.ToString().PadLeft(2, '0') + ":" + (total - 60 * m).ToString().PadLeft(2, '0');
+                    Int32 m = Convert.ToInt32(Math.Floor(secondsLeft / 60.0));
+                    String time = m.ToString().PadLeft(2, '0') + ":" + (secondsLeft - 60 * m).ToString().PadLeft(2, '0');
                     this.Invoke(new Action<Label>(lb => { lb.Text = time; this.PlayBar.SetValue(Convert.ToInt32(SumTotal + CurTotal)); }), lbTimes);
                 }
             }
         }
         void Instance_StatusChanged(object sender, PlayEventArgs e)
         {
-            PlayEventArgs ex = null;
+            PlayEventArgs args = null;
             // IsStop keeps a stop made by Stop() from being read as the natural end of a part.
             if (e.Status == PalyStatus.StopPlayback && !IsStop)
             {
@@ -212,16 +179,16 @@ namespace IELTS.UI.Listening
                         }
                         // Listeners are told playback goes on, so they do not take the end of one
                         // part as the end of the whole track.
-                        ex = new PlayEventArgs(PalyStatus.PlayContinue);
+                        args = new PlayEventArgs(PalyStatus.PlayContinue);
                     }
                     else
                     {
-                        ex = new PlayEventArgs(PalyStatus.StopPlayback);
+                        args = new PlayEventArgs(PalyStatus.StopPlayback);
                     }
                 }
                 else
                 {
-                    ex = new PlayEventArgs(PalyStatus.StopPlayback);
+                    args = new PlayEventArgs(PalyStatus.StopPlayback);
                     this.Invoke(new Action<PictureBox>(ctl => 
                     {  
                         ctl.Enabled = false;
@@ -231,9 +198,9 @@ namespace IELTS.UI.Listening
             }
             else
             {
-                ex = new PlayEventArgs(e.Status);
+                args = new PlayEventArgs(e.Status);
             }
-            if (this.statusChangedHandler != null) { this.statusChangedHandler.Invoke(this, ex); }
+            if (this.StatusChanged != null) { this.StatusChanged.Invoke(this, args); }
         }
         /// <summary>
         /// Playback is paused while the modal pause dialog is open and resumes when it closes,
