@@ -213,7 +213,7 @@ namespace IELTS.UI.Common
             {
                 if (ParentMenu != null)
                 {
-                    ParentMenu.OnItemLevel(this);
+                    ParentMenu.OnItemLeave(this);
                 }
                 NormalStatus();
             }

@@ -155,12 +155,12 @@ namespace IELTS.UI.Common
         {
             if (item.Name == "btnWriting")
             {
-                // 0x2e is 46, the collapsed height that only shows the Writing header. The menu
-                // grows to 125 (0x7d) only from that collapsed state, so a panel at any other
-                // height is left as it is.
-                if (this.MenuWriting.Height == 0x2e)
+                // 46 is the collapsed height that only shows the Writing header. The menu grows
+                // to 125 only from that collapsed state, so a panel at any other height is left
+                // as it is.
+                if (this.MenuWriting.Height == 46)
                 {
-                    this.MenuWriting.Height = 0x7d;
+                    this.MenuWriting.Height = 125;
                 }
                 this.btnWriting.NormalImage = Resource.TopItemNormal;
                 this.btnWriting.HightImage = Resource.TopItemHighlight;
@@ -177,10 +177,10 @@ namespace IELTS.UI.Common
             }
             else if (item.Name == "btnSpeaking")
             {
-                // 0x2e is 46, the collapsed height. Speaking opens to 160 because it holds one
-                // more child row than Writing: header 46 plus Part 1 at 37 and Parts 2 and 3 at 38
-                // each is 159.
-                if (this.MenuSpeaking.Height == 0x2e)
+                // 46 is the collapsed height. Speaking opens to 160 because it holds one more
+                // child row than Writing: header 46 plus Part 1 at 37 and Parts 2 and 3 at 38 each
+                // is 159.
+                if (this.MenuSpeaking.Height == 46)
                 {
                     this.MenuSpeaking.Height = 160;
                 }
@@ -219,7 +219,7 @@ namespace IELTS.UI.Common
         /// <summary>
         /// Leaving an item needs no work, because folding happens on the next enter or click.
         /// </summary>
-        public void OnItemLevel(MenuItem item)
+        public void OnItemLeave(MenuItem item)
         {
         }
 
@@ -328,8 +328,8 @@ namespace IELTS.UI.Common
                             WriteReportControl control = new WriteReportControl(Image.FromStream(new System.IO.MemoryStream(System.IO.File.ReadAllBytes(imagePath))), txtAnswer, rightAnswer)
                             {
                                 Name = "Task1",
-                                Font = new Font("微软雅黑", 14f, FontStyle.Regular, GraphicsUnit.Point, 0x86),
-                                ForeColor = Color.FromArgb(0x57, 0x4c, 0x36),
+                                Font = new Font("微软雅黑", 14f, FontStyle.Regular, GraphicsUnit.Point, 134),
+                                ForeColor = Color.FromArgb(87, 76, 54),
                                 Width = base.ParentForm.Width - 410
                             };
                             item.Tag = control;
@@ -361,8 +361,8 @@ namespace IELTS.UI.Common
                             WriteReportControl control = new WriteReportControl(Image.FromStream(new System.IO.MemoryStream(System.IO.File.ReadAllBytes(imagePath))), txtAnswer, rightAnswer)
                             {
                                 Name = "Task2",
-                                Font = new Font("微软雅黑", 14f, FontStyle.Regular, GraphicsUnit.Point, 0x86),
-                                ForeColor = Color.FromArgb(0x57, 0x4c, 0x36),
+                                Font = new Font("微软雅黑", 14f, FontStyle.Regular, GraphicsUnit.Point, 134),
+                                ForeColor = Color.FromArgb(87, 76, 54),
                                 Width = base.ParentForm.Width - 410
                             };
                             item.Tag = control;
@@ -399,8 +399,8 @@ namespace IELTS.UI.Common
                             {
                                 Name = "Part1",
                                 Width = base.ParentForm.Width - 410,
-                                Font = new Font("微软雅黑", 14f, FontStyle.Regular, GraphicsUnit.Point, 0x86),
-                                ForeColor = Color.FromArgb(0x57, 0x4c, 0x36)
+                                Font = new Font("微软雅黑", 14f, FontStyle.Regular, GraphicsUnit.Point, 134),
+                                ForeColor = Color.FromArgb(87, 76, 54)
                             };
                             item.Tag = newReport;
                         }
@@ -434,8 +434,8 @@ namespace IELTS.UI.Common
                             ucSpeakingReport newReport = new ucSpeakingReport(Image.FromStream(new System.IO.MemoryStream(System.IO.File.ReadAllBytes(imagePath))), recordPath, rightAnswer)
                             {
                                 Name = "Part2",
-                                Font = new Font("微软雅黑", 14f, FontStyle.Regular, GraphicsUnit.Point, 0x86),
-                                ForeColor = Color.FromArgb(0x57, 0x4c, 0x36),
+                                Font = new Font("微软雅黑", 14f, FontStyle.Regular, GraphicsUnit.Point, 134),
+                                ForeColor = Color.FromArgb(87, 76, 54),
                                 Width = base.ParentForm.Width - 410
                             };
                             item.Tag = newReport;
@@ -467,9 +467,9 @@ namespace IELTS.UI.Common
                             string imagePath = Application.StartupPath + string.Format(@"\Question\{0}\T{1}\Speaking\{0}-T{1}-S{2}.jpg", this.AchievementInfo.Book, this.AchievementInfo.Test, answer.Section);
                             ucSpeakingReport newReport = new ucSpeakingReport(Image.FromStream(new System.IO.MemoryStream(System.IO.File.ReadAllBytes(imagePath))), recordPath, rightAnswer)
                             {
-                                Font = new Font("微软雅黑", 14f, FontStyle.Regular, GraphicsUnit.Point, 0x86),
+                                Font = new Font("微软雅黑", 14f, FontStyle.Regular, GraphicsUnit.Point, 134),
                                 Name = "Part3",
-                                ForeColor = Color.FromArgb(0x57, 0x4c, 0x36),
+                                ForeColor = Color.FromArgb(87, 76, 54),
                                 Width = base.ParentForm.Width - 410
                             };
                             item.Tag = newReport;
@@ -521,18 +521,18 @@ namespace IELTS.UI.Common
             this.MenuWriting.Controls.Add(this.btnTask1);
             this.MenuWriting.Controls.Add(this.btnWriting);
             this.MenuWriting.Dock = DockStyle.Top;
-            this.MenuWriting.Location = new Point(0, 0x5c);
+            this.MenuWriting.Location = new Point(0, 92);
             this.MenuWriting.Name = "MenuWriting";
-            this.MenuWriting.Size = new Size(0xe0, 0x7d);
+            this.MenuWriting.Size = new Size(224, 125);
             this.MenuWriting.TabIndex = 2;
             this.MenuSpeaking.Controls.Add(this.btnPart3);
             this.MenuSpeaking.Controls.Add(this.btnPart2);
             this.MenuSpeaking.Controls.Add(this.btnPart1);
             this.MenuSpeaking.Controls.Add(this.btnSpeaking);
             this.MenuSpeaking.Dock = DockStyle.Top;
-            this.MenuSpeaking.Location = new Point(0, 0xd9);
+            this.MenuSpeaking.Location = new Point(0, 217);
             this.MenuSpeaking.Name = "MenuSpeaking";
-            this.MenuSpeaking.Size = new Size(0xe0, 160);
+            this.MenuSpeaking.Size = new Size(224, 160);
             this.MenuSpeaking.TabIndex = 3;
             this.btnPart3.ArrowHighlight = null;
             this.btnPart3.ArrowNormal = null;
@@ -542,19 +542,19 @@ namespace IELTS.UI.Common
             this.btnPart3.FlatAppearance.MouseDownBackColor = Color.Transparent;
             this.btnPart3.FlatAppearance.MouseOverBackColor = Color.Transparent;
             this.btnPart3.FlatStyle = FlatStyle.Flat;
-            this.btnPart3.Font = new Font("微软雅黑", 14f, FontStyle.Regular, GraphicsUnit.Point, 0x86);
-            this.btnPart3.ForeColor = Color.FromArgb(0x35, 50, 0x2c);
-            this.btnPart3.HighlightColor = Color.FromArgb(0xcf, 0xc2, 0x9e);
+            this.btnPart3.Font = new Font("微软雅黑", 14f, FontStyle.Regular, GraphicsUnit.Point, 134);
+            this.btnPart3.ForeColor = Color.FromArgb(53, 50, 44);
+            this.btnPart3.HighlightColor = Color.FromArgb(207, 194, 158);
             this.btnPart3.HightImage = Resource.BottomItemHighlight;
             this.btnPart3.Image = null;
             this.btnPart3.IsArrow = false;
             this.btnPart3.IsDown = true;
-            this.btnPart3.Location = new Point(0, 0x79);
+            this.btnPart3.Location = new Point(0, 121);
             this.btnPart3.Name = "btnPart3";
-            this.btnPart3.NormalColor = Color.FromArgb(0x35, 50, 0x2c);
+            this.btnPart3.NormalColor = Color.FromArgb(53, 50, 44);
             this.btnPart3.NormalImage = Resource.BottomItemNormal;
             this.btnPart3.ParentMenu = null;
-            this.btnPart3.Size = new Size(0xe0, 0x26);
+            this.btnPart3.Size = new Size(224, 38);
             this.btnPart3.TabIndex = 5;
             this.btnPart3.Text = "Part 3";
             this.btnPart3.UseVisualStyleBackColor = false;
@@ -566,19 +566,19 @@ namespace IELTS.UI.Common
             this.btnPart2.FlatAppearance.MouseDownBackColor = Color.Transparent;
             this.btnPart2.FlatAppearance.MouseOverBackColor = Color.Transparent;
             this.btnPart2.FlatStyle = FlatStyle.Flat;
-            this.btnPart2.Font = new Font("微软雅黑", 14f, FontStyle.Regular, GraphicsUnit.Point, 0x86);
-            this.btnPart2.ForeColor = Color.FromArgb(0x35, 50, 0x2c);
-            this.btnPart2.HighlightColor = Color.FromArgb(0xcf, 0xc2, 0x9e);
+            this.btnPart2.Font = new Font("微软雅黑", 14f, FontStyle.Regular, GraphicsUnit.Point, 134);
+            this.btnPart2.ForeColor = Color.FromArgb(53, 50, 44);
+            this.btnPart2.HighlightColor = Color.FromArgb(207, 194, 158);
             this.btnPart2.HightImage = Resource.ItemHighlight;
             this.btnPart2.Image = null;
             this.btnPart2.IsArrow = false;
             this.btnPart2.IsDown = true;
-            this.btnPart2.Location = new Point(0, 0x53);
+            this.btnPart2.Location = new Point(0, 83);
             this.btnPart2.Name = "btnPart2";
-            this.btnPart2.NormalColor = Color.FromArgb(0x35, 50, 0x2c);
+            this.btnPart2.NormalColor = Color.FromArgb(53, 50, 44);
             this.btnPart2.NormalImage = Resource.ItemNormal;
             this.btnPart2.ParentMenu = null;
-            this.btnPart2.Size = new Size(0xe0, 0x26);
+            this.btnPart2.Size = new Size(224, 38);
             this.btnPart2.TabIndex = 4;
             this.btnPart2.Text = "Part 2";
             this.btnPart2.UseVisualStyleBackColor = false;
@@ -590,19 +590,19 @@ namespace IELTS.UI.Common
             this.btnPart1.FlatAppearance.MouseDownBackColor = Color.Transparent;
             this.btnPart1.FlatAppearance.MouseOverBackColor = Color.Transparent;
             this.btnPart1.FlatStyle = FlatStyle.Flat;
-            this.btnPart1.Font = new Font("微软雅黑", 14f, FontStyle.Regular, GraphicsUnit.Point, 0x86);
-            this.btnPart1.ForeColor = Color.FromArgb(0x35, 50, 0x2c);
-            this.btnPart1.HighlightColor = Color.FromArgb(0xcf, 0xc2, 0x9e);
+            this.btnPart1.Font = new Font("微软雅黑", 14f, FontStyle.Regular, GraphicsUnit.Point, 134);
+            this.btnPart1.ForeColor = Color.FromArgb(53, 50, 44);
+            this.btnPart1.HighlightColor = Color.FromArgb(207, 194, 158);
             this.btnPart1.HightImage = Resource.ItemHighlight;
             this.btnPart1.Image = null;
             this.btnPart1.IsArrow = false;
             this.btnPart1.IsDown = true;
-            this.btnPart1.Location = new Point(0, 0x2e);
+            this.btnPart1.Location = new Point(0, 46);
             this.btnPart1.Name = "btnPart1";
-            this.btnPart1.NormalColor = Color.FromArgb(0x35, 50, 0x2c);
+            this.btnPart1.NormalColor = Color.FromArgb(53, 50, 44);
             this.btnPart1.NormalImage = Resource.ItemNormal;
             this.btnPart1.ParentMenu = null;
-            this.btnPart1.Size = new Size(0xe0, 0x25);
+            this.btnPart1.Size = new Size(224, 37);
             this.btnPart1.TabIndex = 3;
             this.btnPart1.Text = "Part 1";
             this.btnPart1.UseVisualStyleBackColor = false;
@@ -614,19 +614,19 @@ namespace IELTS.UI.Common
             this.btnSpeaking.FlatAppearance.MouseDownBackColor = Color.Transparent;
             this.btnSpeaking.FlatAppearance.MouseOverBackColor = Color.Transparent;
             this.btnSpeaking.FlatStyle = FlatStyle.Flat;
-            this.btnSpeaking.Font = new Font("微软雅黑", 14f, FontStyle.Regular, GraphicsUnit.Point, 0x86);
-            this.btnSpeaking.ForeColor = Color.FromArgb(0x35, 50, 0x2c);
-            this.btnSpeaking.HighlightColor = Color.FromArgb(0xcf, 0xc2, 0x9e);
+            this.btnSpeaking.Font = new Font("微软雅黑", 14f, FontStyle.Regular, GraphicsUnit.Point, 134);
+            this.btnSpeaking.ForeColor = Color.FromArgb(53, 50, 44);
+            this.btnSpeaking.HighlightColor = Color.FromArgb(207, 194, 158);
             this.btnSpeaking.HightImage = Resource.TopItemHighlight;
             this.btnSpeaking.Image = null;
             this.btnSpeaking.IsArrow = true;
             this.btnSpeaking.IsDown = false;
             this.btnSpeaking.Location = new Point(0, 0);
             this.btnSpeaking.Name = "btnSpeaking";
-            this.btnSpeaking.NormalColor = Color.FromArgb(0x35, 50, 0x2c);
+            this.btnSpeaking.NormalColor = Color.FromArgb(53, 50, 44);
             this.btnSpeaking.NormalImage = Resource.TopItemNormal;
             this.btnSpeaking.ParentMenu = null;
-            this.btnSpeaking.Size = new Size(0xe0, 0x2e);
+            this.btnSpeaking.Size = new Size(224, 46);
             this.btnSpeaking.TabIndex = 2;
             this.btnSpeaking.Text = "Speaking";
             this.btnSpeaking.UseVisualStyleBackColor = false;
@@ -638,19 +638,19 @@ namespace IELTS.UI.Common
             this.btnTask2.FlatAppearance.MouseDownBackColor = Color.Transparent;
             this.btnTask2.FlatAppearance.MouseOverBackColor = Color.Transparent;
             this.btnTask2.FlatStyle = FlatStyle.Flat;
-            this.btnTask2.Font = new Font("微软雅黑", 14f, FontStyle.Regular, GraphicsUnit.Point, 0x86);
-            this.btnTask2.ForeColor = Color.FromArgb(0x35, 50, 0x2c);
-            this.btnTask2.HighlightColor = Color.FromArgb(0xcf, 0xc2, 0x9e);
+            this.btnTask2.Font = new Font("微软雅黑", 14f, FontStyle.Regular, GraphicsUnit.Point, 134);
+            this.btnTask2.ForeColor = Color.FromArgb(53, 50, 44);
+            this.btnTask2.HighlightColor = Color.FromArgb(207, 194, 158);
             this.btnTask2.HightImage = Resource.BottomItemHighlight;
             this.btnTask2.Image = null;
             this.btnTask2.IsArrow = false;
             this.btnTask2.IsDown = true;
-            this.btnTask2.Location = new Point(0, 0x53);
+            this.btnTask2.Location = new Point(0, 83);
             this.btnTask2.Name = "btnTask2";
-            this.btnTask2.NormalColor = Color.FromArgb(0x35, 50, 0x2c);
+            this.btnTask2.NormalColor = Color.FromArgb(53, 50, 44);
             this.btnTask2.NormalImage = Resource.BottomItemNormal;
             this.btnTask2.ParentMenu = null;
-            this.btnTask2.Size = new Size(0xe0, 0x26);
+            this.btnTask2.Size = new Size(224, 38);
             this.btnTask2.TabIndex = 4;
             this.btnTask2.Text = "Task 2";
             this.btnTask2.UseVisualStyleBackColor = false;
@@ -662,19 +662,19 @@ namespace IELTS.UI.Common
             this.btnTask1.FlatAppearance.MouseDownBackColor = Color.Transparent;
             this.btnTask1.FlatAppearance.MouseOverBackColor = Color.Transparent;
             this.btnTask1.FlatStyle = FlatStyle.Flat;
-            this.btnTask1.Font = new Font("微软雅黑", 14f, FontStyle.Regular, GraphicsUnit.Point, 0x86);
-            this.btnTask1.ForeColor = Color.FromArgb(0x35, 50, 0x2c);
-            this.btnTask1.HighlightColor = Color.FromArgb(0xcf, 0xc2, 0x9e);
+            this.btnTask1.Font = new Font("微软雅黑", 14f, FontStyle.Regular, GraphicsUnit.Point, 134);
+            this.btnTask1.ForeColor = Color.FromArgb(53, 50, 44);
+            this.btnTask1.HighlightColor = Color.FromArgb(207, 194, 158);
             this.btnTask1.HightImage = Resource.ItemHighlight;
             this.btnTask1.Image = null;
             this.btnTask1.IsArrow = false;
             this.btnTask1.IsDown = true;
-            this.btnTask1.Location = new Point(0, 0x2e);
+            this.btnTask1.Location = new Point(0, 46);
             this.btnTask1.Name = "btnTask1";
-            this.btnTask1.NormalColor = Color.FromArgb(0x35, 50, 0x2c);
+            this.btnTask1.NormalColor = Color.FromArgb(53, 50, 44);
             this.btnTask1.NormalImage = Resource.ItemNormal;
             this.btnTask1.ParentMenu = null;
-            this.btnTask1.Size = new Size(0xe0, 0x25);
+            this.btnTask1.Size = new Size(224, 37);
             this.btnTask1.TabIndex = 3;
             this.btnTask1.Text = "Task 1";
             this.btnTask1.UseVisualStyleBackColor = false;
@@ -686,19 +686,19 @@ namespace IELTS.UI.Common
             this.btnWriting.FlatAppearance.MouseDownBackColor = Color.Transparent;
             this.btnWriting.FlatAppearance.MouseOverBackColor = Color.Transparent;
             this.btnWriting.FlatStyle = FlatStyle.Flat;
-            this.btnWriting.Font = new Font("微软雅黑", 14f, FontStyle.Regular, GraphicsUnit.Point, 0x86);
-            this.btnWriting.ForeColor = Color.FromArgb(0x35, 50, 0x2c);
-            this.btnWriting.HighlightColor = Color.FromArgb(0xcf, 0xc2, 0x9e);
+            this.btnWriting.Font = new Font("微软雅黑", 14f, FontStyle.Regular, GraphicsUnit.Point, 134);
+            this.btnWriting.ForeColor = Color.FromArgb(53, 50, 44);
+            this.btnWriting.HighlightColor = Color.FromArgb(207, 194, 158);
             this.btnWriting.HightImage = Resource.TopItemHighlight;
             this.btnWriting.Image = null;
             this.btnWriting.IsArrow = true;
             this.btnWriting.IsDown = false;
             this.btnWriting.Location = new Point(0, 0);
             this.btnWriting.Name = "btnWriting";
-            this.btnWriting.NormalColor = Color.FromArgb(0x35, 50, 0x2c);
+            this.btnWriting.NormalColor = Color.FromArgb(53, 50, 44);
             this.btnWriting.NormalImage = Resource.TopItemNormal;
             this.btnWriting.ParentMenu = null;
-            this.btnWriting.Size = new Size(0xe0, 0x2e);
+            this.btnWriting.Size = new Size(224, 46);
             this.btnWriting.TabIndex = 2;
             this.btnWriting.Text = "Writing";
             this.btnWriting.UseVisualStyleBackColor = false;
@@ -710,19 +710,19 @@ namespace IELTS.UI.Common
             this.btnReading.FlatAppearance.MouseDownBackColor = Color.Transparent;
             this.btnReading.FlatAppearance.MouseOverBackColor = Color.Transparent;
             this.btnReading.FlatStyle = FlatStyle.Flat;
-            this.btnReading.Font = new Font("微软雅黑", 14f, FontStyle.Regular, GraphicsUnit.Point, 0x86);
-            this.btnReading.ForeColor = Color.FromArgb(0x35, 50, 0x2c);
-            this.btnReading.HighlightColor = Color.FromArgb(0xcf, 0xc2, 0x9e);
+            this.btnReading.Font = new Font("微软雅黑", 14f, FontStyle.Regular, GraphicsUnit.Point, 134);
+            this.btnReading.ForeColor = Color.FromArgb(53, 50, 44);
+            this.btnReading.HighlightColor = Color.FromArgb(207, 194, 158);
             this.btnReading.HightImage = Resource.ClassfiyBack;
             this.btnReading.Image = null;
             this.btnReading.IsArrow = false;
             this.btnReading.IsDown = true;
-            this.btnReading.Location = new Point(0, 0x2e);
+            this.btnReading.Location = new Point(0, 46);
             this.btnReading.Name = "btnReading";
-            this.btnReading.NormalColor = Color.FromArgb(0x35, 50, 0x2c);
+            this.btnReading.NormalColor = Color.FromArgb(53, 50, 44);
             this.btnReading.NormalImage = null;
             this.btnReading.ParentMenu = null;
-            this.btnReading.Size = new Size(0xe0, 0x2e);
+            this.btnReading.Size = new Size(224, 46);
             this.btnReading.TabIndex = 1;
             this.btnReading.Text = "Reading  ：6.5(29/40)";
             this.btnReading.UseVisualStyleBackColor = false;
@@ -734,19 +734,19 @@ namespace IELTS.UI.Common
             this.btnListening.FlatAppearance.MouseDownBackColor = Color.Transparent;
             this.btnListening.FlatAppearance.MouseOverBackColor = Color.Transparent;
             this.btnListening.FlatStyle = FlatStyle.Flat;
-            this.btnListening.Font = new Font("微软雅黑", 14f, FontStyle.Regular, GraphicsUnit.Point, 0x86);
-            this.btnListening.ForeColor = Color.FromArgb(0x35, 50, 0x2c);
-            this.btnListening.HighlightColor = Color.FromArgb(0xcf, 0xc2, 0x9e);
+            this.btnListening.Font = new Font("微软雅黑", 14f, FontStyle.Regular, GraphicsUnit.Point, 134);
+            this.btnListening.ForeColor = Color.FromArgb(53, 50, 44);
+            this.btnListening.HighlightColor = Color.FromArgb(207, 194, 158);
             this.btnListening.HightImage = Resource.ClassfiyBack;
             this.btnListening.Image = null;
             this.btnListening.IsArrow = false;
             this.btnListening.IsDown = true;
             this.btnListening.Location = new Point(0, 0);
             this.btnListening.Name = "btnListening";
-            this.btnListening.NormalColor = Color.FromArgb(0x35, 50, 0x2c);
+            this.btnListening.NormalColor = Color.FromArgb(53, 50, 44);
             this.btnListening.NormalImage = null;
             this.btnListening.ParentMenu = null;
-            this.btnListening.Size = new Size(0xe0, 0x2e);
+            this.btnListening.Size = new Size(224, 46);
             this.btnListening.TabIndex = 0;
             this.btnListening.Text = "Listening：5.5(27/40)";
             this.btnListening.UseVisualStyleBackColor = false;
@@ -758,7 +758,7 @@ namespace IELTS.UI.Common
             base.Controls.Add(this.btnListening);
             base.DoubleBuffered = true;
             base.Name = "ucMenu";
-            base.Size = new Size(0xe0, 0x27b);
+            base.Size = new Size(224, 635);
             this.MenuWriting.ResumeLayout(false);
             this.MenuSpeaking.ResumeLayout(false);
             base.ResumeLayout(false);
