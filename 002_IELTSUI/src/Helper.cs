@@ -72,22 +72,22 @@ namespace IELTS.UI
         public static List<string> StringToWords(string text, List<char> lineBreak)
         {
             text = Regex.Replace(text, @"\s+", " ");
-            List<string> lines = new List<string>();
+            List<string> words = new List<string>();
             string str = string.Empty;
             foreach (var c in text.ToCharArray())
             {
                 str += c;
                 if (lineBreak.Contains(c))
                 {
-                    lines.Add(str);
+                    words.Add(str);
                     str = string.Empty;
                 }
             }
             if (!string.IsNullOrEmpty(str))
             {
-                lines.Add(str);
+                words.Add(str);
             }
-            return lines;
+            return words;
         }
 
         //获取宽度
@@ -114,7 +114,7 @@ namespace IELTS.UI
                 }
                 using (HttpWebResponse response = (HttpWebResponse)httpRequest.GetResponse())
                 using (Stream stream = response.GetResponseStream())
-                using (StreamReader reader = new StreamReader(stream, (Encoding)charset))
+                using (StreamReader reader = new StreamReader(stream, charset))
                 {
                     result = reader.ReadToEnd();
                 }

@@ -64,8 +64,7 @@ namespace IELTS.UI
                         var purl = respString.Substring(jurlindex);
 
                         var jindex = purl.IndexOf("\",");
-                        var putl = purl.Substring(0, jindex).Replace("\"url\":\"", "").Replace("\\", "");
-                        return putl;
+                        return purl.Substring(0, jindex).Replace("\"url\":\"", "").Replace("\\", "");
                     }
                     return string.Empty;
                 }

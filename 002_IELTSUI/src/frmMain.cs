@@ -46,8 +46,7 @@ namespace IELTS.UI
             {
                 ResourceManager = new System.Resources.ResourceManager("IELTS.UI.Resource", typeof(Resource).Assembly);
             }
-            var result = (Bitmap)ResourceManager.GetObject(key);
-            return result;
+            return (Bitmap)ResourceManager.GetObject(key);
         }
 
         protected override void OnLoad(EventArgs e)

@@ -143,7 +143,7 @@ namespace IELTS.UI.Books
             // top-right anchor. Every property is therefore set again here, and Image is cleared
             // so only the home images show.
             this.ParentForm.btnGoBack.Visible = true;
-            this.ParentForm.btnGoBack.Anchor = AnchorStyles.Bottom | AnchorStyles.Left; ;
+            this.ParentForm.btnGoBack.Anchor = AnchorStyles.Bottom | AnchorStyles.Left;
             this.ParentForm.btnGoBack.BackColor = SystemColors.Control;
             this.ParentForm.btnGoBack.DownImage = Resource.home_normal;
             this.ParentForm.btnGoBack.HightImage = Resource.home_highlight;

@@ -46,7 +46,7 @@ namespace IELTS.UI.Common
         protected override void OnCreateControl()
         {
             base.OnCreateControl();
-            this.DrawControl(); ;
+            this.DrawControl();
         }
 
         private void DrawControl()

@@ -47,7 +47,7 @@ namespace IELTS.UI.Common
         private string GetTimes()
         {
             int minutes = (int)Math.Floor(Total / 60d);
-            return minutes.ToString().PadLeft(2, '0') + ":" + Convert.ToInt32(Total - 60 * minutes).ToString().PadLeft(2, '0');
+            return minutes.ToString().PadLeft(2, '0') + ":" + (Total - 60 * minutes).ToString().PadLeft(2, '0');
         }
     }
 }

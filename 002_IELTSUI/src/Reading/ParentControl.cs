@@ -66,14 +66,13 @@ namespace IELTS.UI.Reading
         public override void OnInit()
         {
             base.OnInit();
-            // The background shows the book and test images chosen from AchievementInfo, so
-            // AchievementInfo must really be a TestingInfo or the cast throws while painting.
+            // The background shows the book and test images chosen from AchievementInfo.
             ParentForm.PaintBackgroundMethod = e =>
             {
                 Graphics g = e.Graphics;
-                Image image = ParentForm.GetBitmap(@"book" + ((TestingInfo)AchievementInfo).Book.Trim());
+                Image image = ParentForm.GetBitmap(@"book" + AchievementInfo.Book.Trim());
                 g.DrawImage(image, 27, 46, image.Width, image.Height);
-                image = ParentForm.GetBitmap(@"Test_" + ((TestingInfo)AchievementInfo).Test.Trim());
+                image = ParentForm.GetBitmap(@"Test_" + AchievementInfo.Test.Trim());
                 g.DrawImage(image, 200, 60, image.Width, image.Height);
                 image = ParentForm.GetBitmap(@"reading");
                 g.DrawImage(image, 290, 60, image.Width, image.Height);

@@ -158,7 +158,7 @@ namespace IELTS.UI.Reports
                                         l.ForeColor = Color.FromArgb(34, 31, 90);
                                         l.Text = String.Format("IELTS{0}-TEST{1}", info.Book, info.Test);
 
-                                        l.Location = new Point(Convert.ToInt32(3 * _width / 10 - fWidth), Convert.ToInt32(95 + i * 50));
+                                        l.Location = new Point(Convert.ToInt32(3 * _width / 10 - fWidth), 95 + i * 50);
                                         // The handler captures this row's info. Clicking restarts
                                         // the same book and test after the dialog returns OK.
                                         l.Click += new EventHandler((object sender, EventArgs e) =>
@@ -176,7 +176,7 @@ namespace IELTS.UI.Reports
                                     }
                                     // The Label is repositioned on every pass, which keeps
                                     // existing Labels aligned after a resize.
-                                    l.Location = new Point(Convert.ToInt32(3 * _width / 10 - fWidth), Convert.ToInt32(95 + i * 50));
+                                    l.Location = new Point(Convert.ToInt32(3 * _width / 10 - fWidth), 95 + i * 50);
                                     #endregion
                                     #region 绘制听力成绩
 
@@ -211,7 +211,7 @@ namespace IELTS.UI.Reports
                                         t.Font = new Font(fontContent, FontStyle.Regular);
                                         t.ForeColor = Color.FromArgb(34, 31, 90);
                                         t.Text = " Check ";
-                                        t.Location = new Point(Convert.ToInt32(9 * _width / 10 - fWidth), Convert.ToInt32(95 + i * 50));
+                                        t.Location = new Point(Convert.ToInt32(9 * _width / 10 - fWidth), 95 + i * 50);
                                         // The transcript review opens for the record captured when
                                         // this Label was created.
                                         t.Click += new EventHandler((object sender, EventArgs e) =>
@@ -221,7 +221,7 @@ namespace IELTS.UI.Reports
                                         });
                                         this.Controls.Add(t);
                                     }
-                                    t.Location = new Point(Convert.ToInt32(9 * _width / 10 - fWidth), Convert.ToInt32(95 + i * 50));
+                                    t.Location = new Point(Convert.ToInt32(9 * _width / 10 - fWidth), 95 + i * 50);
                                     #endregion
                                     
 

@@ -103,7 +103,7 @@ namespace IELTS.UI.Reports
                 // into the minute. Worked example: 95500 ms gives 95.5 s, which rounds to even,
                 // giving 96 s, so minutes is 1 and the label shows "01:36".
                 double result = Math.Round((double)PlayTime / 1000);
-                int minutes = (int)Math.Floor((double)result / 60);
+                int minutes = (int)Math.Floor(result / 60);
                 lbTimes.Text = minutes.ToString().PadLeft(2, '0') + ":" + (Convert.ToInt32(result - 60 * minutes)).ToString().PadLeft(2, '0');
                 lbTimes.Refresh();
             }
@@ -226,7 +226,7 @@ namespace IELTS.UI.Reports
                 {
                     foreach (string line in outList)
                     {
-                        g.DrawString(line.ToString(), this.Font, keyWordBrush, new PointF(100, offy));
+                        g.DrawString(line, this.Font, keyWordBrush, new PointF(100, offy));
                         offy = offy + 30;
                     }
                 }
@@ -270,7 +270,7 @@ namespace IELTS.UI.Reports
                 if (lbTime != null)
                 {
                     double result = Math.Round((double)PlayTime / 1000);
-                    int minutes = (int)Math.Floor((double)result / 60);
+                    int minutes = (int)Math.Floor(result / 60);
                     this.Invoke(new Action<Label>((Label lb) =>
                     {
                         lb.Text = minutes.ToString().PadLeft(2, '0') + ":" + (Convert.ToInt32(result - 60 * minutes)).ToString().PadLeft(2, '0');

@@ -23,7 +23,7 @@ namespace IELTS.UI.Speaking
         {
             base.OnCreateControl();
             Recorder.Path = Application.StartupPath + "\\Record\\test.aac";
-            ((SkinMain)(this.ParentForm as SkinForm)).KeyUpHandler = new KeyEventHandler(KeyUpMethod);
+            (this.ParentForm as SkinForm).KeyUpHandler = new KeyEventHandler(KeyUpMethod);
             btnContinue.Focused = true;
         }
 
