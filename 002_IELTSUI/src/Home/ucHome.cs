@@ -31,17 +31,17 @@ namespace IELTS.UI.Home
             base.OnCreateControl();
             // The close button is a child of the banner at x = 330, inside its 347 px width, so it
             // moves with the banner.
-            PictureBox temp = new PictureBox();
-            temp.Image = Resource.close;
-            temp.Location = new Point(330, 0);
-            temp.SizeMode = PictureBoxSizeMode.AutoSize;
-            temp.Click += new EventHandler((object sender, EventArgs e) =>
+            PictureBox picClose = new PictureBox();
+            picClose.Image = Resource.close;
+            picClose.Location = new Point(330, 0);
+            picClose.SizeMode = PictureBoxSizeMode.AutoSize;
+            picClose.Click += new EventHandler((object sender, EventArgs e) =>
             {
                 // Removing the banner after hiding it keeps a later OnInit from showing it again.
                 picBanner.Visible = false;
                 this.Controls.Remove(picBanner);
             });
-            picBanner.Controls.Add(temp);
+            picBanner.Controls.Add(picClose);
             isCreate = true;
             picBanner.Click += new EventHandler((object sender,EventArgs e) => 
             {

@@ -6,7 +6,6 @@ using IELTS.SkinControl;
 using IELTS.DataAccess.Domain;
 using IELTS.UI.Common;
 using ZP = IELTS.Audio.ZPlay.Instance;
-using Color = System.Drawing.Color;
 using IELTS.UI.Reading;
 using System.Collections.Generic;
 
@@ -169,8 +168,8 @@ namespace IELTS.UI.Listening
 
                     if (dlg.ShowDialog() == DialogResult.OK)
                     {
-                        Reading.ParentControl FProviceHot = new Reading.ParentControl(AchievementInfo);
-                        (ParentForm as SkinForm).GoTo(FProviceHot,false);
+                        Reading.ParentControl reading = new Reading.ParentControl(AchievementInfo);
+                        (ParentForm as SkinForm).GoTo(reading,false);
                     }
                 }
             }

@@ -129,9 +129,9 @@ namespace IELTS.UI.Listening
             // longer update this screen.
             ZPlay.Instance.UnCallBackEvent();
             //试音完成，试音跳转，第一个考试
-            var G1 = new ucListening(AchievementInfo, 1, 1);
+            var listening = new ucListening(AchievementInfo, 1, 1);
 
-            (this.ParentForm as SkinControl.SkinForm).AddControlToContent(G1);
+            (this.ParentForm as SkinControl.SkinForm).AddControlToContent(listening);
         }
 
         private void KeyUpMethod(object sender, KeyEventArgs e)
